@@ -1,0 +1,957 @@
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+public partial class level01 : MonoBehaviour
+{
+	/// <summary>
+	/// Second leg of a double jump. If the active red piece stands on a jump-from square, it is
+	/// placed on the matching jump-to square. Then the jump-other step runs, and w2sN starts once
+	/// that has finished.
+	/// </summary>
+	public virtual System.Collections.IEnumerator fJumpDoubleR()
+	{
+		// intStepSave and intStepJump are set to 99 first, so that when no branch matches, both
+		// hold that value rather than figures left from an earlier jump.
+		bDoubleJump = false;
+		intStepSave = 99;
+		intStepJump = 99;
+		UnityEngine.Debug.Log(RuntimeServices.op_Addition("DOUBLEJUMP ", iRedRun.ToString()));
+		// Only the first matching branch runs. The iRedJumpFm pair is tested for every piece
+		// before the iRedJumpFm2 pair, so if a piece stands on both, the first pair wins.
+		if (iRedRun == 0 && ChessR1.intStep == iRedJumpFm)
+		{
+			intStepSave = ChessR1.intStep;
+			// intStep is set directly rather than through intRun, so the piece goes straight to
+			// the target instead of walking square by square.
+			ChessR1.intStep = iRedJumpTo;
+			ChessR1.bMove = true;
+			ChessR1.iDirection = 1;
+			ChessR1.iSpeed = 4;
+			intStepJump = iRedJumpTo;
+			fPlayJ();
+		}
+		else if (iRedRun == 1 && ChessR2.intStep == iRedJumpFm)
+		{
+			intStepSave = ChessR2.intStep;
+			ChessR2.intStep = iRedJumpTo;
+			ChessR2.bMove = true;
+			ChessR2.iDirection = 1;
+			ChessR2.iSpeed = 4;
+			intStepJump = iRedJumpTo;
+			fPlayJ();
+		}
+		else if (iRedRun == 2 && ChessR3.intStep == iRedJumpFm)
+		{
+			intStepSave = ChessR3.intStep;
+			ChessR3.intStep = iRedJumpTo;
+			ChessR3.bMove = true;
+			ChessR3.iDirection = 1;
+			ChessR3.iSpeed = 4;
+			intStepJump = iRedJumpTo;
+			fPlayJ();
+		}
+		else if (iRedRun == 3 && ChessR4.intStep == iRedJumpFm)
+		{
+			intStepSave = ChessR4.intStep;
+			ChessR4.intStep = iRedJumpTo;
+			ChessR4.bMove = true;
+			ChessR4.iDirection = 1;
+			ChessR4.iSpeed = 4;
+			intStepJump = iRedJumpTo;
+			fPlayJ();
+		}
+		else if (iRedRun == 0 && ChessR1.intStep == iRedJumpFm2)
+		{
+			intStepSave = ChessR1.intStep;
+			ChessR1.intStep = iRedJumpTo2;
+			ChessR1.bMove = true;
+			ChessR1.iDirection = 1;
+			ChessR1.iSpeed = 4;
+			intStepJump = iRedJumpTo2;
+			fPlayJ();
+		}
+		else if (iRedRun == 1 && ChessR2.intStep == iRedJumpFm2)
+		{
+			intStepSave = ChessR2.intStep;
+			ChessR2.intStep = iRedJumpTo2;
+			ChessR2.bMove = true;
+			ChessR2.iDirection = 1;
+			ChessR2.iSpeed = 4;
+			intStepJump = iRedJumpTo2;
+			fPlayJ();
+		}
+		else if (iRedRun == 2 && ChessR3.intStep == iRedJumpFm2)
+		{
+			intStepSave = ChessR3.intStep;
+			ChessR3.intStep = iRedJumpTo2;
+			ChessR3.bMove = true;
+			ChessR3.iDirection = 1;
+			ChessR3.iSpeed = 4;
+			intStepJump = iRedJumpTo2;
+			fPlayJ();
+		}
+		else if (iRedRun == 3 && ChessR4.intStep == iRedJumpFm2)
+		{
+			intStepSave = ChessR4.intStep;
+			ChessR4.intStep = iRedJumpTo2;
+			ChessR4.bMove = true;
+			ChessR4.iDirection = 1;
+			ChessR4.iSpeed = 4;
+			intStepJump = iRedJumpTo2;
+			fPlayJ();
+		}
+		// w2sN is started only after fJumpOtherR has finished.
+		yield return StartCoroutine("fJumpOtherR");
+		StartCoroutine_Auto(w2sN());
+	}
+
+	/// <summary>
+	/// Runs the jump check for the red piece chosen by iRedRun (0 to 3). Any other value does
+	/// nothing.
+	/// </summary>
+	public virtual void fJumpR()
+	{
+		if (iRedRun == 0)
+			fCheckR1();
+		else if (iRedRun == 1)
+			fCheckR2();
+		else if (iRedRun == 2)
+			fCheckR3();
+		else if (iRedRun == 3)
+			fCheckR4();
+	}
+
+	/// <summary>
+	/// A piece that still has squares to walk (intRun not 0) is skipped. The jump is only checked
+	/// once the piece has stopped.
+	/// </summary>
+	public virtual void fCheckR1()
+	{
+		if (ChessR1.intRun != 0)
+			return;
+		wCheckJumpR1();
+	}
+
+	/// <summary>
+	/// Checks whether the square the piece stopped on is a jump square, and starts the jump. Play
+	/// passes to intNext whether or not a jump happens.
+	/// </summary>
+	public virtual void wCheckJumpR1()
+	{
+		bool bTrue = true;
+		int iJumpTo = default(int);
+		int iLand = default(int);
+		iJumpTo = ChessR1.intStep;
+		// aRedJump is indexed by the current step. An entry above 0 is the step to jump to, and 0
+		// or less means no jump. A step outside the table's range fails here.
+		iJumpTo = RuntimeServices.UnboxInt32(aRedJump[iJumpTo]);
+		if (iJumpTo > 0)
+		{
+			ChessR1.bMove = true;
+			ChessR1.iSpeed = 4;
+			ChessR1.iDirection = 1;
+			iLand = ChessR1.intStep + (iJumpTo - ChessR1.intStep);
+			// Landing from a double-jump square on a jump-from square marks a double jump. The
+			// flag is a field, so it stays set until fJumpDoubleR clears it.
+			if (ChessR1.intStep == iRedJumpDouble || ChessR1.intStep == iRedJumpDouble2)
+			{
+				if (iLand == iRedJumpFm)
+					bDoubleJump = true;
+				if (iLand == iRedJumpFm2)
+					bDoubleJump = true;
+			}
+			intStepSave = ChessR1.intStep;
+			intStepJump = iJumpTo;
+			// On a double jump the piece is placed at once, so the second leg can start from
+			// there. Otherwise it walks the distance. For example, step 5 with a table entry of 9
+			// gives intRun 4.
+			if (bDoubleJump == bTrue)
+				ChessR1.intStep = iJumpTo;
+			else
+				ChessR1.intRun = iJumpTo - ChessR1.intStep;
+			fPlayJ();
+			fJumpOtherR();
+		}
+		// Play moves on to intNext even when there is no jump.
+		iStep = intNext;
+	}
+
+	public virtual void fCheckR2()
+	{
+		if (ChessR2.intRun != 0)
+			return;
+		wCheckJumpR2();
+	}
+
+	public virtual void wCheckJumpR2()
+	{
+		bool bTrue = true;
+		int iJumpTo = default(int);
+		int iLand = default(int);
+		iJumpTo = ChessR2.intStep;
+		iJumpTo = RuntimeServices.UnboxInt32(aRedJump[iJumpTo]);
+		if (iJumpTo > 0)
+		{
+			ChessR2.bMove = true;
+			ChessR2.iSpeed = 4;
+			ChessR2.iDirection = 1;
+			iLand = ChessR2.intStep + (iJumpTo - ChessR2.intStep);
+			if (ChessR2.intStep == iRedJumpDouble || ChessR2.intStep == iRedJumpDouble2)
+			{
+				if (iLand == iRedJumpFm)
+					bDoubleJump = true;
+				if (iLand == iRedJumpFm2)
+					bDoubleJump = true;
+			}
+			intStepSave = ChessR2.intStep;
+			intStepJump = iJumpTo;
+			if (bDoubleJump == bTrue)
+				ChessR2.intStep = iJumpTo;
+			else
+				ChessR2.intRun = iJumpTo - ChessR2.intStep;
+			fPlayJ();
+			fJumpOtherR();
+		}
+		iStep = intNext;
+	}
+
+	public virtual void fCheckR3()
+	{
+		if (ChessR3.intRun != 0)
+			return;
+		wCheckJumpR3();
+	}
+
+	public virtual void wCheckJumpR3()
+	{
+		bool bTrue = true;
+		int iJumpTo = default(int);
+		int iLand = default(int);
+		iJumpTo = ChessR3.intStep;
+		iJumpTo = RuntimeServices.UnboxInt32(aRedJump[iJumpTo]);
+		if (iJumpTo > 0)
+		{
+			ChessR3.bMove = true;
+			ChessR3.iSpeed = 4;
+			ChessR3.iDirection = 1;
+			iLand = ChessR3.intStep + (iJumpTo - ChessR3.intStep);
+			if (ChessR3.intStep == iRedJumpDouble || ChessR3.intStep == iRedJumpDouble2)
+			{
+				if (iLand == iRedJumpFm)
+					bDoubleJump = true;
+				if (iLand == iRedJumpFm2)
+					bDoubleJump = true;
+			}
+			intStepSave = ChessR3.intStep;
+			intStepJump = iJumpTo;
+			if (bDoubleJump == bTrue)
+				ChessR3.intStep = iJumpTo;
+			else
+				ChessR3.intRun = iJumpTo - ChessR3.intStep;
+			fPlayJ();
+			fJumpOtherR();
+		}
+		iStep = intNext;
+	}
+
+	public virtual void fCheckR4()
+	{
+		if (ChessR4.intRun != 0)
+			return;
+		wCheckJumpR4();
+	}
+
+	public virtual void wCheckJumpR4()
+	{
+		bool bTrue = true;
+		int iJumpTo = default(int);
+		int iLand = default(int);
+		iJumpTo = ChessR4.intStep;
+		iJumpTo = RuntimeServices.UnboxInt32(aRedJump[iJumpTo]);
+		if (iJumpTo > 0)
+		{
+			ChessR4.bMove = true;
+			ChessR4.iSpeed = 4;
+			ChessR4.iDirection = 1;
+			iLand = ChessR4.intStep + (iJumpTo - ChessR4.intStep);
+			if (ChessR4.intStep == iRedJumpDouble || ChessR4.intStep == iRedJumpDouble2)
+			{
+				if (iLand == iRedJumpFm)
+					bDoubleJump = true;
+				if (iLand == iRedJumpFm2)
+					bDoubleJump = true;
+			}
+			intStepSave = ChessR4.intStep;
+			intStepJump = iJumpTo;
+			if (bDoubleJump == bTrue)
+				ChessR4.intStep = iJumpTo;
+			else
+				ChessR4.intRun = iJumpTo - ChessR4.intStep;
+			fPlayJ();
+			fJumpOtherR();
+		}
+		iStep = intNext;
+	}
+
+	/// <summary>
+	/// Yellow counterpart of fJumpR, choosing the piece by iYlwRun.
+	/// </summary>
+	public virtual void fJumpY()
+	{
+		if (iYlwRun == 0)
+			fCheckY1();
+		else if (iYlwRun == 1)
+			fCheckY2();
+		else if (iYlwRun == 2)
+			fCheckY3();
+		else if (iYlwRun == 3)
+			fCheckY4();
+	}
+
+	public virtual void fCheckY1()
+	{
+		if (ChessY1.intRun != 0)
+			return;
+		wCheckJumpY1();
+	}
+
+	/// <summary>
+	/// Same jump check as the red version, but it starts the yellow jump-other step.
+	/// </summary>
+	public virtual void wCheckJumpY1()
+	{
+		bool bTrue = true;
+		int iJumpTo = default(int);
+		int iLand = default(int);
+		iJumpTo = ChessY1.intStep;
+		iJumpTo = RuntimeServices.UnboxInt32(aRedJump[iJumpTo]);
+		if (iJumpTo > 0)
+		{
+			ChessY1.bMove = true;
+			ChessY1.iSpeed = 4;
+			ChessY1.iDirection = 1;
+			iLand = ChessY1.intStep + (iJumpTo - ChessY1.intStep);
+			if (ChessY1.intStep == iRedJumpDouble || ChessY1.intStep == iRedJumpDouble2)
+			{
+				if (iLand == iRedJumpFm)
+					bDoubleJump = true;
+				if (iLand == iRedJumpFm2)
+					bDoubleJump = true;
+			}
+			intStepSave = ChessY1.intStep;
+			intStepJump = iJumpTo;
+			if (bDoubleJump == bTrue)
+				ChessY1.intStep = iJumpTo;
+			else
+				ChessY1.intRun = iJumpTo - ChessY1.intStep;
+			fPlayJ();
+			fJumpOtherY();
+		}
+		iStep = intNext;
+	}
+
+	public virtual void fCheckY2()
+	{
+		if (ChessY2.intRun != 0)
+			return;
+		wCheckJumpY2();
+	}
+
+	public virtual void wCheckJumpY2()
+	{
+		bool bTrue = true;
+		int iJumpTo = default(int);
+		int iLand = default(int);
+		iJumpTo = ChessY2.intStep;
+		iJumpTo = RuntimeServices.UnboxInt32(aRedJump[iJumpTo]);
+		if (iJumpTo > 0)
+		{
+			ChessY2.bMove = true;
+			ChessY2.iSpeed = 4;
+			ChessY2.iDirection = 1;
+			iLand = ChessY2.intStep + (iJumpTo - ChessY2.intStep);
+			if (ChessY2.intStep == iRedJumpDouble || ChessY2.intStep == iRedJumpDouble2)
+			{
+				if (iLand == iRedJumpFm)
+					bDoubleJump = true;
+				if (iLand == iRedJumpFm2)
+					bDoubleJump = true;
+			}
+			intStepSave = ChessY2.intStep;
+			intStepJump = iJumpTo;
+			if (bDoubleJump == bTrue)
+				ChessY2.intStep = iJumpTo;
+			else
+				ChessY2.intRun = iJumpTo - ChessY2.intStep;
+			fPlayJ();
+			fJumpOtherY();
+		}
+		iStep = intNext;
+	}
+
+	public virtual void fCheckY3()
+	{
+		if (ChessY3.intRun != 0)
+			return;
+		wCheckJumpY3();
+	}
+
+	public virtual void wCheckJumpY3()
+	{
+		bool bTrue = true;
+		int iJumpTo = default(int);
+		int iLand = default(int);
+		iJumpTo = ChessY3.intStep;
+		iJumpTo = RuntimeServices.UnboxInt32(aRedJump[iJumpTo]);
+		if (iJumpTo > 0)
+		{
+			ChessY3.bMove = true;
+			ChessY3.iSpeed = 4;
+			ChessY3.iDirection = 1;
+			iLand = ChessY3.intStep + (iJumpTo - ChessY3.intStep);
+			if (ChessY3.intStep == iRedJumpDouble || ChessY3.intStep == iRedJumpDouble2)
+			{
+				if (iLand == iRedJumpFm)
+					bDoubleJump = true;
+				if (iLand == iRedJumpFm2)
+					bDoubleJump = true;
+			}
+			intStepSave = ChessY3.intStep;
+			intStepJump = iJumpTo;
+			if (bDoubleJump == bTrue)
+				ChessY3.intStep = iJumpTo;
+			else
+				ChessY3.intRun = iJumpTo - ChessY3.intStep;
+			fPlayJ();
+			fJumpOtherY();
+		}
+		iStep = intNext;
+	}
+
+	public virtual void fCheckY4()
+	{
+		if (ChessY4.intRun != 0)
+			return;
+		wCheckJumpY4();
+	}
+
+	public virtual void wCheckJumpY4()
+	{
+		bool bTrue = true;
+		int iJumpTo = default(int);
+		int iLand = default(int);
+		iJumpTo = ChessY4.intStep;
+		iJumpTo = RuntimeServices.UnboxInt32(aRedJump[iJumpTo]);
+		if (iJumpTo > 0)
+		{
+			ChessY4.bMove = true;
+			ChessY4.iSpeed = 4;
+			ChessY4.iDirection = 1;
+			iLand = ChessY4.intStep + (iJumpTo - ChessY4.intStep);
+			if (ChessY4.intStep == iRedJumpDouble || ChessY4.intStep == iRedJumpDouble2)
+			{
+				if (iLand == iRedJumpFm)
+					bDoubleJump = true;
+				if (iLand == iRedJumpFm2)
+					bDoubleJump = true;
+			}
+			intStepSave = ChessY4.intStep;
+			intStepJump = iJumpTo;
+			if (bDoubleJump == bTrue)
+				ChessY4.intStep = iJumpTo;
+			else
+				ChessY4.intRun = iJumpTo - ChessY4.intStep;
+			fPlayJ();
+			fJumpOtherY();
+		}
+		iStep = intNext;
+	}
+
+	/// <summary>
+	/// Coroutine entry for the red capture check. intAttack of 99 means the check already ran for
+	/// this move, so it exits without checking again.
+	/// </summary>
+	public virtual System.Collections.IEnumerator fStep50()
+	{
+		if (intAttack == 99)
+			yield break;
+		yield return StartCoroutine("wCheckEatR");
+	}
+
+	/// <summary>
+	/// Sends home every yellow, blue or green piece that shares a board square with a settled red
+	/// piece, then moves play on to intNext.
+	/// </summary>
+	public virtual void wCheckEatR()
+	{
+		UnityEngine.Debug.Log("wCheckEatR");
+		// All positions are copied into local arrays before any piece is reset. A piece sent home
+		// during the loops is still compared at the square it held when the check began.
+		int[] redSteps = new int[4];
+		int[] redRuns = new int[4];
+		int[] ylwSteps = new int[4];
+		int[] bluSteps = new int[4];
+		int[] grnSteps = new int[4];
+		redSteps[0] = ChessR1.intStep;
+		redSteps[1] = ChessR2.intStep;
+		redSteps[2] = ChessR3.intStep;
+		redSteps[3] = ChessR4.intStep;
+		redRuns[0] = ChessR1.intRun;
+		redRuns[1] = ChessR2.intRun;
+		redRuns[2] = ChessR3.intRun;
+		redRuns[3] = ChessR4.intRun;
+		ylwSteps[0] = ChessY1.intStep;
+		ylwSteps[1] = ChessY2.intStep;
+		ylwSteps[2] = ChessY3.intStep;
+		ylwSteps[3] = ChessY4.intStep;
+		bluSteps[0] = ChessB1.intStep;
+		bluSteps[1] = ChessB2.intStep;
+		bluSteps[2] = ChessB3.intStep;
+		bluSteps[3] = ChessB4.intStep;
+		grnSteps[0] = ChessG1.intStep;
+		grnSteps[1] = ChessG2.intStep;
+		grnSteps[2] = ChessG3.intStep;
+		grnSteps[3] = ChessG4.intStep;
+		int i = default(int);
+		int j = default(int);
+		int redStep = default(int);
+		int otherStep = default(int);
+		int redRun = default(int);
+		int hit = default(int);
+		bool bSame = default(bool);
+		UnityEngine.Debug.Log("Check Position ");
+		i = 0;
+		for (; i < UnityScript.Lang.Extensions.get_length(redSteps); i++)
+		{
+			redStep = redSteps[i];
+			redRun = redRuns[i];
+			j = 0;
+			for (; j < UnityScript.Lang.Extensions.get_length(ylwSteps); j++)
+			{
+				otherStep = ylwSteps[j];
+				bSame = false;
+				// Step numbers are counted from each colour's own start, so they are mapped
+				// through the per-colour location tables to compare real squares.
+				if (RuntimeServices.EqualityOperator(iRedLoc[redStep], iYlwLoc[otherStep]))
+					bSame = true;
+				// Only a red piece on steps 2 to 51 that has no walk left (intRun 0) can capture.
+				// Steps 0 and 1 and anything above 51 never capture. One red piece can send
+				// several opponents home in a single pass.
+				if (bSame && redStep > 1 && redStep <= 51 && redRun == 0)
+				{
+					UnityEngine.Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Red ", redStep.ToString()), " = Ylw "), otherStep.ToString()), ", "), j.ToString()));
+					hit = j;
+					if (hit == 0)
+					{
+						// Rotation is reset before the piece is sent back to step 0 at speed 10,
+						// which is faster than the jump speed of 4.
+						ChessY1.myTF.rotation = Quaternion.identity;
+						ChessY1.intStep = 0;
+						ChessY1.bMove = true;
+						ChessY1.iSpeed = 10;
+						fPlayE();
+					}
+					else if (hit == 1)
+					{
+						ChessY2.myTF.rotation = Quaternion.identity;
+						ChessY2.intStep = 0;
+						ChessY2.bMove = true;
+						ChessY2.iSpeed = 10;
+						fPlayE();
+					}
+					else if (hit == 2)
+					{
+						ChessY3.myTF.rotation = Quaternion.identity;
+						ChessY3.intStep = 0;
+						ChessY3.bMove = true;
+						ChessY3.iSpeed = 10;
+						fPlayE();
+					}
+					else if (hit == 3)
+					{
+						ChessY4.myTF.rotation = Quaternion.identity;
+						ChessY4.intStep = 0;
+						ChessY4.bMove = true;
+						ChessY4.iSpeed = 10;
+						fPlayE();
+					}
+				}
+			}
+		}
+		i = 0;
+		for (; i < UnityScript.Lang.Extensions.get_length(redSteps); i++)
+		{
+			redStep = redSteps[i];
+			redRun = redRuns[i];
+			j = 0;
+			for (; j < UnityScript.Lang.Extensions.get_length(bluSteps); j++)
+			{
+				otherStep = bluSteps[j];
+				bSame = false;
+				if (RuntimeServices.EqualityOperator(iRedLoc[redStep], iBluLoc[otherStep]))
+					bSame = true;
+				if (bSame && redStep > 1 && redStep <= 51 && redRun == 0)
+				{
+					UnityEngine.Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Red ", redStep.ToString()), " = Blue "), otherStep.ToString()), ", "), j.ToString()));
+					hit = j;
+					if (hit == 0)
+					{
+						ChessB1.myTF.rotation = Quaternion.identity;
+						ChessB1.intStep = 0;
+						ChessB1.bMove = true;
+						ChessB1.iSpeed = 10;
+						fPlayE();
+					}
+					else if (hit == 1)
+					{
+						ChessB2.myTF.rotation = Quaternion.identity;
+						ChessB2.intStep = 0;
+						ChessB2.bMove = true;
+						ChessB2.iSpeed = 10;
+						fPlayE();
+					}
+					else if (hit == 2)
+					{
+						ChessB3.myTF.rotation = Quaternion.identity;
+						ChessB3.intStep = 0;
+						ChessB3.bMove = true;
+						ChessB3.iSpeed = 10;
+						fPlayE();
+					}
+					else if (hit == 3)
+					{
+						ChessB4.myTF.rotation = Quaternion.identity;
+						ChessB4.intStep = 0;
+						ChessB4.bMove = true;
+						ChessB4.iSpeed = 10;
+						fPlayE();
+					}
+				}
+			}
+		}
+		i = 0;
+		for (; i < UnityScript.Lang.Extensions.get_length(redSteps); i++)
+		{
+			redStep = redSteps[i];
+			redRun = redRuns[i];
+			j = 0;
+			for (; j < UnityScript.Lang.Extensions.get_length(grnSteps); j++)
+			{
+				otherStep = grnSteps[j];
+				bSame = false;
+				if (RuntimeServices.EqualityOperator(iRedLoc[redStep], iGrnLoc[otherStep]))
+					bSame = true;
+				if (bSame && redStep > 1 && redStep <= 51 && redRun == 0)
+				{
+					UnityEngine.Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Red ", redStep.ToString()), " = Green "), otherStep.ToString()), ", "), j.ToString()));
+					hit = j;
+					if (hit == 0)
+					{
+						ChessG1.myTF.rotation = Quaternion.identity;
+						ChessG1.intStep = 0;
+						ChessG1.bMove = true;
+						ChessG1.iSpeed = 10;
+						fPlayE();
+					}
+					else if (hit == 1)
+					{
+						ChessG2.myTF.rotation = Quaternion.identity;
+						ChessG2.intStep = 0;
+						ChessG2.bMove = true;
+						ChessG2.iSpeed = 10;
+						fPlayE();
+					}
+					else if (hit == 2)
+					{
+						ChessG3.myTF.rotation = Quaternion.identity;
+						ChessG3.intStep = 0;
+						ChessG3.bMove = true;
+						ChessG3.iSpeed = 10;
+						fPlayE();
+					}
+					else if (hit == 3)
+					{
+						ChessG4.myTF.rotation = Quaternion.identity;
+						ChessG4.intStep = 0;
+						ChessG4.bMove = true;
+						ChessG4.iSpeed = 10;
+						fPlayE();
+					}
+				}
+			}
+		}
+		// After a double jump, any blue piece on step 54 is also sent home, whatever square red is
+		// on.
+		if (bDoubleJumpEat)
+		{
+			j = 0;
+			for (; j < UnityScript.Lang.Extensions.get_length(bluSteps); j++)
+			{
+				otherStep = bluSteps[j];
+				bSame = false;
+				if (otherStep == 54)
+					bSame = true;
+				if (bSame)
+				{
+					UnityEngine.Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Red ", redStep.ToString()), " = Blue "), otherStep.ToString()), ", "), j.ToString()));
+					hit = j;
+					if (hit == 0)
+					{
+						ChessB1.myTF.rotation = Quaternion.identity;
+						ChessB1.intStep = 0;
+						ChessB1.bMove = true;
+						ChessB1.iSpeed = 10;
+						fPlayE();
+					}
+					else if (hit == 1)
+					{
+						ChessB2.myTF.rotation = Quaternion.identity;
+						ChessB2.intStep = 0;
+						ChessB2.bMove = true;
+						ChessB2.iSpeed = 10;
+						fPlayE();
+					}
+					else if (hit == 2)
+					{
+						ChessB3.myTF.rotation = Quaternion.identity;
+						ChessB3.intStep = 0;
+						ChessB3.bMove = true;
+						ChessB3.iSpeed = 10;
+						fPlayE();
+					}
+					else if (hit == 3)
+					{
+						ChessB4.myTF.rotation = Quaternion.identity;
+						ChessB4.intStep = 0;
+						ChessB4.bMove = true;
+						ChessB4.iSpeed = 10;
+						fPlayE();
+					}
+				}
+			}
+		}
+		// Marks the attack as done so fStep50 skips the check next time, then hands play to the
+		// next step.
+		intAttack = 99;
+		iStep = intNext;
+	}
+
+	/// <summary>
+	/// Same capture check as wCheckEatR, but it works out shared squares with fixed step offsets
+	/// instead of location tables, and plays no sound.
+	/// </summary>
+	public virtual void wCheckEatR9()
+	{
+		UnityEngine.Debug.Log("wCheckEatR");
+		int[] redSteps = new int[4];
+		int[] redRuns = new int[4];
+		int[] ylwSteps = new int[4];
+		int[] bluSteps = new int[4];
+		int[] grnSteps = new int[4];
+		redSteps[0] = ChessR1.intStep;
+		redSteps[1] = ChessR2.intStep;
+		redSteps[2] = ChessR3.intStep;
+		redSteps[3] = ChessR4.intStep;
+		redRuns[0] = ChessR1.intRun;
+		redRuns[1] = ChessR2.intRun;
+		redRuns[2] = ChessR3.intRun;
+		redRuns[3] = ChessR4.intRun;
+		ylwSteps[0] = ChessY1.intStep;
+		ylwSteps[1] = ChessY2.intStep;
+		ylwSteps[2] = ChessY3.intStep;
+		ylwSteps[3] = ChessY4.intStep;
+		bluSteps[0] = ChessB1.intStep;
+		bluSteps[1] = ChessB2.intStep;
+		bluSteps[2] = ChessB3.intStep;
+		bluSteps[3] = ChessB4.intStep;
+		grnSteps[0] = ChessG1.intStep;
+		grnSteps[1] = ChessG2.intStep;
+		grnSteps[2] = ChessG3.intStep;
+		grnSteps[3] = ChessG4.intStep;
+		int i = default(int);
+		int j = default(int);
+		int redStep = default(int);
+		int otherStep = default(int);
+		int redRun = default(int);
+		int hit = default(int);
+		bool bSame = default(bool);
+		UnityEngine.Debug.Log("Check Position ");
+		i = 0;
+		for (; i < UnityScript.Lang.Extensions.get_length(redSteps); i++)
+		{
+			redStep = redSteps[i];
+			redRun = redRuns[i];
+			j = 0;
+			for (; j < UnityScript.Lang.Extensions.get_length(ylwSteps); j++)
+			{
+				otherStep = ylwSteps[j];
+				bSame = false;
+				// Red and yellow paths are offset by 13 squares. For example, red 5 matches yellow
+				// 44 (5 = 44 - 39), and red 20 matches yellow 7 (20 - 13).
+				if (redStep < 13)
+				{
+					if (redStep == otherStep - 39 && redStep > 1)
+						bSame = true;
+				}
+				else if (redStep < 52 && redStep - 13 == otherStep && redStep > 1)
+					bSame = true;
+				// The opponent's own step must be between 2 and 51, and the red piece must have
+				// finished its walk.
+				if (bSame && otherStep > 1 && otherStep <= 51 && redRun == 0)
+				{
+					UnityEngine.Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Red ", redStep.ToString()), " = Ylw "), otherStep.ToString()), ", "), j.ToString()));
+					hit = j;
+					if (hit == 0)
+					{
+						ChessY1.myTF.rotation = Quaternion.identity;
+						ChessY1.intStep = 0;
+						ChessY1.bMove = true;
+						ChessY1.iSpeed = 10;
+					}
+					else if (hit == 1)
+					{
+						ChessY2.myTF.rotation = Quaternion.identity;
+						ChessY2.intStep = 0;
+						ChessY2.bMove = true;
+						ChessY2.iSpeed = 10;
+					}
+					else if (hit == 2)
+					{
+						ChessY3.myTF.rotation = Quaternion.identity;
+						ChessY3.intStep = 0;
+						ChessY3.bMove = true;
+						ChessY3.iSpeed = 10;
+					}
+					else if (hit == 3)
+					{
+						ChessY4.myTF.rotation = Quaternion.identity;
+						ChessY4.intStep = 0;
+						ChessY4.bMove = true;
+						ChessY4.iSpeed = 10;
+					}
+				}
+			}
+		}
+		i = 0;
+		for (; i < UnityScript.Lang.Extensions.get_length(redSteps); i++)
+		{
+			redStep = redSteps[i];
+			redRun = redRuns[i];
+			j = 0;
+			for (; j < UnityScript.Lang.Extensions.get_length(ylwSteps); j++)
+			{
+				otherStep = bluSteps[j];
+				bSame = false;
+				// Red and blue are offset by 26 squares. For example, red 10 matches blue 36, and
+				// red 30 matches blue 4.
+				if (redStep < 26)
+				{
+					if (redStep == otherStep - 26 && redStep > 1)
+						bSame = true;
+				}
+				else if (redStep < 52 && redStep - 26 == otherStep && redStep > 1)
+					bSame = true;
+				if (bSame && otherStep > 1 && otherStep <= 51 && redRun == 0)
+				{
+					UnityEngine.Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Red ", redStep.ToString()), " = Blue "), otherStep.ToString()), ", "), j.ToString()));
+					hit = j;
+					if (hit == 0)
+					{
+						ChessB1.myTF.rotation = Quaternion.identity;
+						ChessB1.intStep = 0;
+						ChessB1.bMove = true;
+						ChessB1.iSpeed = 10;
+					}
+					else if (hit == 1)
+					{
+						ChessB2.myTF.rotation = Quaternion.identity;
+						ChessB2.intStep = 0;
+						ChessB2.bMove = true;
+						ChessB2.iSpeed = 10;
+					}
+					else if (hit == 2)
+					{
+						ChessB3.myTF.rotation = Quaternion.identity;
+						ChessB3.intStep = 0;
+						ChessB3.bMove = true;
+						ChessB3.iSpeed = 10;
+					}
+					else if (hit == 3)
+					{
+						ChessB4.myTF.rotation = Quaternion.identity;
+						ChessB4.intStep = 0;
+						ChessB4.bMove = true;
+						ChessB4.iSpeed = 10;
+					}
+				}
+			}
+		}
+		i = 0;
+		for (; i < UnityScript.Lang.Extensions.get_length(redSteps); i++)
+		{
+			redStep = redSteps[i];
+			redRun = redRuns[i];
+			j = 0;
+			for (; j < UnityScript.Lang.Extensions.get_length(ylwSteps); j++)
+			{
+				otherStep = grnSteps[j];
+				bSame = false;
+				// Red and green are offset by 39 squares. For example, red 10 matches green 23 (10
+				// = 23 - 13), and red 45 matches green 6 (45 - 39).
+				if (redStep < 39)
+				{
+					if (redStep == otherStep - 13 && redStep > 1)
+						bSame = true;
+				}
+				else if (redStep < 52 && redStep - 39 == otherStep && redStep > 1)
+					bSame = true;
+				if (bSame && otherStep > 1 && otherStep <= 51 && redRun == 0)
+				{
+					UnityEngine.Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Red ", redStep.ToString()), " = Green "), otherStep.ToString()), ", "), j.ToString()));
+					hit = j;
+					if (hit == 0)
+					{
+						ChessG1.myTF.rotation = Quaternion.identity;
+						ChessG1.intStep = 0;
+						ChessG1.bMove = true;
+						ChessG1.iSpeed = 10;
+					}
+					else if (hit == 1)
+					{
+						ChessG2.myTF.rotation = Quaternion.identity;
+						ChessG2.intStep = 0;
+						ChessG2.bMove = true;
+						ChessG2.iSpeed = 10;
+					}
+					else if (hit == 2)
+					{
+						ChessG3.myTF.rotation = Quaternion.identity;
+						ChessG3.intStep = 0;
+						ChessG3.bMove = true;
+						ChessG3.iSpeed = 10;
+					}
+					else if (hit == 3)
+					{
+						ChessG4.myTF.rotation = Quaternion.identity;
+						ChessG4.intStep = 0;
+						ChessG4.bMove = true;
+						ChessG4.iSpeed = 10;
+					}
+				}
+			}
+		}
+		// Marks the attack as done and moves play to intNext.
+		intAttack = 99;
+		iStep = intNext;
+	}
+
+	/// <summary>
+	/// Yellow counterpart of fStep50. It is skipped when intAttack is 99.
+	/// </summary>
+	public virtual System.Collections.IEnumerator fStep150()
+	{
+		if (intAttack == 99)
+			yield break;
+		yield return StartCoroutine("wCheckEatY");
+	}
+}

@@ -366,7 +366,7 @@ public partial class level01 : MonoBehaviour {
 			if (bDoubleJump) {
 				bDoubleJumpEat = true ;
 				intNext = 285 ;
-				StartCoroutine( fJumpDoubleY()) ;
+				StartCoroutine( fDJYlw()) ;
 			} else {
 				iStep = 285 ;
 			}
@@ -831,6 +831,30 @@ public partial class level01 : MonoBehaviour {
 		}
 	}
 	/// <summary>
+	/// Same rule as fCheckR_Up, applied to the blue pieces.
+	/// </summary>
+	public void fCheckB_Up () {
+		bool    bUp = false ;
+		int iTemp;
+		for (int i=0 ; i<aChessUp.Length ; i++) {
+			iTemp = 0 + aChessUp [i];
+			if (iTemp == 0) {
+				continue;
+			}
+			if (iTemp == intNoStep) {
+				bUp = true;
+				break;
+			}
+		}
+		
+		iStep = intNextY ;
+		if (!bUp) {
+			if (ChessB1.intStep==0 && ChessB2.intStep==0 && ChessB3.intStep==0 && ChessB4.intStep==0) {
+				iStep = intNextN ;
+			}
+		}
+	}
+	/// <summary>
 	/// Runs only when canStack is 1. Every red piece other than the mover (iRedRun) that sits on
 	/// intStepSave is sent to intStepJump, so stacked pieces jump together at speed 4.
 	/// </summary>
@@ -859,6 +883,37 @@ public partial class level01 : MonoBehaviour {
 				ChessR4.bMove = true ;
 				ChessR4.iDirection = 1 ;
 				ChessR4.iSpeed = 4 ;
+			}
+		}
+	}
+	/// <summary>
+	/// Yellow counterpart of fJumpOtherR, skipping the mover iYlwRun.
+	/// </summary>
+	public void fJumpOtherY (){
+		if (canStack==1){
+			if (iYlwRun!=0 && ChessY1.intStep==intStepSave){
+				ChessY1.intStep = intStepJump ;
+				ChessY1.bMove = true ;
+				ChessY1.iDirection = 1 ;
+				ChessY1.iSpeed = 4 ;
+			}
+			if (iYlwRun!=1 && ChessY2.intStep==intStepSave){
+				ChessY2.intStep = intStepJump ;
+				ChessY2.bMove = true ;
+				ChessY2.iDirection = 1 ;
+				ChessY2.iSpeed = 4 ;
+			}
+			if (iYlwRun!=2 && ChessY3.intStep==intStepSave){
+				ChessY3.intStep = intStepJump ;
+				ChessY3.bMove = true ;
+				ChessY3.iDirection = 1 ;
+				ChessY3.iSpeed = 4 ;
+			}
+			if (iYlwRun!=3 && ChessY4.intStep==intStepSave){
+				ChessY4.intStep = intStepJump ;
+				ChessY4.bMove = true ;
+				ChessY4.iDirection = 1 ;
+				ChessY4.iSpeed = 4 ;
 			}
 		}
 	}

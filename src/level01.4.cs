@@ -4,6 +4,621 @@ using UnityEngine;
 public partial class level01 : MonoBehaviour
 {
 	/// <summary>
+	/// The computer's red move, the twin of fBluAI and fGrnAI: bring a piece out on a take-off roll,
+	/// land exactly on 57, capture, land where step % 4 == 3, else a random piece on the board.
+	/// </summary>
+	public virtual void fRedAI()
+	{
+		var voiRedThinkMove = false;
+		int iRedThinkMove;
+		int iStepSum;
+		int iBefore;
+		int iMod;
+		int iNow = 0;
+		int i;
+		bool bDiceUp = false;
+		int iDice;
+		
+		foreach (var item in aChessUp)
+		{
+			iDice = 0 + item;
+			if (iDice != 0)
+			{
+				if (iDice == intNoStep)
+				{
+					bDiceUp = true;
+					break;
+				}
+			}
+		}
+		if (bDiceUp == false)
+		{
+			iRedThinkMove = ChessR1.intStep + ChessR2.intStep + ChessR3.intStep + ChessR4.intStep;
+			if (iRedThinkMove == 0)
+			{
+				iStep = intNextN;
+				return;
+			}
+		}
+		if (bDiceUp == true)
+		{
+			Debug.Log("Dice Up");
+			if (ChessR1.intStep == 0 && ChessR1.bFinish != true)
+			{
+				voiRedThinkMove = true;
+				jsChessR1.fClick();
+			}
+			else
+			if (ChessR2.intStep == 0 && ChessR2.bFinish != true)
+			{
+				voiRedThinkMove = true;
+				jsChessR2.fClick();
+			}
+			else
+			if (ChessR3.intStep == 0 && ChessR3.bFinish != true)
+			{
+				voiRedThinkMove = true;
+				jsChessR3.fClick();
+			}
+			else
+			if (ChessR4.intStep == 0 && ChessR4.bFinish != true)
+			{
+				voiRedThinkMove = true;
+				jsChessR4.fClick();
+			}
+		}
+		
+		if (voiRedThinkMove == false)
+		{
+			iStepSum = intNoStep;
+			iRedThinkMove = ChessR1.intStep + iStepSum;
+			if (iRedThinkMove == 57)
+			{
+				if (voiRedThinkMove == false)
+				{
+					voiRedThinkMove = true;
+					jsChessR1.fClick();
+				}
+			}
+			iRedThinkMove = ChessR2.intStep + iStepSum;
+			if (iRedThinkMove == 57)
+			{
+				if (voiRedThinkMove == false)
+				{
+					voiRedThinkMove = true;
+					jsChessR2.fClick();
+				}
+			}
+			iRedThinkMove = ChessR3.intStep + iStepSum;
+			if (iRedThinkMove == 57)
+			{
+				if (voiRedThinkMove == false)
+				{
+					voiRedThinkMove = true;
+					jsChessR3.fClick();
+				}
+			}
+			iRedThinkMove = ChessR4.intStep + iStepSum;
+			if (iRedThinkMove == 57)
+			{
+				if (voiRedThinkMove == false)
+				{
+					voiRedThinkMove = true;
+					jsChessR4.fClick();
+				}
+			}
+		}
+		if (voiRedThinkMove == false)
+		{
+			iStepSum = intNoStep;
+			iBefore = 99;
+			for (i = 0; i < 4; i++)
+			{
+				if (i == 0) iNow = ChessR1.intStep;
+				else
+					if (i == 1) iNow = ChessR2.intStep;
+				else
+					if (i == 2) iNow = ChessR3.intStep;
+				else
+					if (i == 3) iNow = ChessR4.intStep;
+				
+				if (iNow == 0 || iNow > 50) continue;
+				iNow = RuntimeServices.UnboxInt32(iRedLoc[iNow + iStepSum]);
+				if (iNow == 0) continue;
+				if (RuntimeServices.EqualityOperator(iYlwLoc[ChessY1.intStep], iNow))
+				{
+					iBefore = i;
+					break;
+				}
+				if (RuntimeServices.EqualityOperator(iYlwLoc[ChessY2.intStep], iNow))
+				{
+					iBefore = i;
+					break;
+				}
+				if (RuntimeServices.EqualityOperator(iYlwLoc[ChessY3.intStep], iNow))
+				{
+					iBefore = i;
+					break;
+				}
+				if (RuntimeServices.EqualityOperator(iYlwLoc[ChessY4.intStep], iNow))
+				{
+					iBefore = i;
+					break;
+				}
+				if (RuntimeServices.EqualityOperator(iBluLoc[ChessB1.intStep], iNow))
+				{
+					iBefore = i;
+					break;
+				}
+				if (RuntimeServices.EqualityOperator(iBluLoc[ChessB2.intStep], iNow))
+				{
+					iBefore = i;
+					break;
+				}
+				if (RuntimeServices.EqualityOperator(iBluLoc[ChessB3.intStep], iNow))
+				{
+					iBefore = i;
+					break;
+				}
+				if (RuntimeServices.EqualityOperator(iBluLoc[ChessB4.intStep], iNow))
+				{
+					iBefore = i;
+					break;
+				}
+				if (RuntimeServices.EqualityOperator(iGrnLoc[ChessG1.intStep], iNow))
+				{
+					iBefore = i;
+					break;
+				}
+				if (RuntimeServices.EqualityOperator(iGrnLoc[ChessG2.intStep], iNow))
+				{
+					iBefore = i;
+					break;
+				}
+				if (RuntimeServices.EqualityOperator(iGrnLoc[ChessG3.intStep], iNow))
+				{
+					iBefore = i;
+					break;
+				}
+				if (RuntimeServices.EqualityOperator(iGrnLoc[ChessG4.intStep], iNow))
+				{
+					iBefore = i;
+					break;
+				}
+			}
+			if (iBefore < 99)
+			{
+				if (iBefore == 0)
+				{
+					voiRedThinkMove = true;
+					jsChessR1.fClick();
+				}
+				else
+					if (iBefore == 1)
+				{
+					voiRedThinkMove = true;
+					jsChessR2.fClick();
+				}
+				else
+					if (iBefore == 2)
+				{
+					voiRedThinkMove = true;
+					jsChessR3.fClick();
+				}
+				else
+					if (iBefore == 3)
+				{
+					voiRedThinkMove = true;
+					jsChessR4.fClick();
+				}
+			}
+		}
+		if (voiRedThinkMove == false)
+		{
+			iStepSum = intNoStep;
+			iBefore = ChessR1.intStep;
+			iRedThinkMove = ChessR1.intStep + iStepSum;
+			iMod = iRedThinkMove % 4;
+			if (iMod == 3 && iRedThinkMove > 1 && iRedThinkMove < 47 && voiRedThinkMove == false && iBefore > 0)
+			{
+				voiRedThinkMove = true;
+				jsChessR1.fClick();
+			}
+			iBefore = ChessR2.intStep;
+			iRedThinkMove = ChessR2.intStep + iStepSum;
+			iMod = iRedThinkMove % 4;
+			if (iMod == 3 && iRedThinkMove > 1 && iRedThinkMove < 47 && voiRedThinkMove == false && iBefore > 0)
+			{
+				voiRedThinkMove = true;
+				jsChessR2.fClick();
+			}
+			iBefore = ChessR3.intStep;
+			iRedThinkMove = ChessR3.intStep + iStepSum;
+			iMod = iRedThinkMove % 4;
+			if (iMod == 3 && iRedThinkMove > 1 && iRedThinkMove < 47 && voiRedThinkMove == false && iBefore > 0)
+			{
+				voiRedThinkMove = true;
+				jsChessR3.fClick();
+			}
+			iBefore = ChessR4.intStep;
+			iRedThinkMove = ChessR4.intStep + iStepSum;
+			iMod = iRedThinkMove % 4;
+			if (iMod == 3 && iRedThinkMove > 1 && iRedThinkMove < 47 && voiRedThinkMove == false && iBefore > 0)
+			{
+				voiRedThinkMove = true;
+				jsChessR4.fClick();
+			}
+		}
+		if (voiRedThinkMove == false)
+		{
+			Debug.Log("fRedAI_Rand " + intNoStep);
+			int iRandom;
+
+			iStepSum = intNoStep;
+			for (;;)
+			{
+				iRandom = (int) UnityEngine.Random.Range(1f, 5f);
+				Debug.Log("Random " + iRandom);
+				if (iRandom == 1)
+				{
+					iRedThinkMove = ChessR1.intStep + iStepSum;
+					iNow = ChessR1.intStep;
+					if (iNow > 0 && iNow <= 57)
+					{
+						voiRedThinkMove = true;
+						jsChessR1.fClick();
+						break;
+					}
+				}
+				else
+				if (iRandom == 2)
+				{
+					iRedThinkMove = ChessR2.intStep + iStepSum;
+					iNow = ChessR2.intStep;
+					if (iNow > 0 && iNow <= 57)
+					{
+						voiRedThinkMove = true;
+						jsChessR2.fClick();
+						break;
+					}
+				}
+				else
+				if (iRandom == 3)
+				{
+					iRedThinkMove = ChessR3.intStep + iStepSum;
+					iNow = ChessR3.intStep;
+					if (iNow > 0 && iNow <= 57)
+					{
+						voiRedThinkMove = true;
+						jsChessR3.fClick();
+						break;
+					}
+				}
+				else
+				if (iRandom == 4)
+				{
+					iRedThinkMove = ChessR4.intStep + iStepSum;
+					iNow = ChessR4.intStep;
+					if (iNow > 0 && iNow <= 57)
+					{
+						voiRedThinkMove = true;
+						jsChessR4.fClick();
+						break;
+					}
+				}
+			}
+		}
+		iStep = intNextY;
+	}
+
+	/// <summary>
+	/// The computer's yellow move, with the same priorities as fRedAI.
+	/// </summary>
+	public virtual void fYlwAI()
+	{
+		var voiYlwThinkMove = false;
+		int iYlwThinkMove;
+		int iStepSum;
+		int iBefore;
+		int iMod;
+		int iNow = 0;
+		int i;
+		bool bDiceUp = false;
+		int iDice;
+		
+		foreach (var item in aChessUp)
+		{
+			iDice = 0 + item;
+			if (iDice != 0)
+			{
+				if (iDice == intNoStep)
+				{
+					bDiceUp = true;
+					break;
+				}
+			}
+		}
+		if (bDiceUp == false)
+		{
+			iYlwThinkMove = ChessY1.intStep + ChessY2.intStep + ChessY3.intStep + ChessY4.intStep;
+			if (iYlwThinkMove == 0)
+			{
+				iStep = intNextN;
+				return;
+			}
+		}
+		if (bDiceUp == true)
+		{
+			Debug.Log("Dice Up");
+			if (ChessY1.intStep == 0 && ChessY1.bFinish != true)
+			{
+				voiYlwThinkMove = true;
+				jsChessY1.fClick();
+			}
+			else
+			if (ChessY2.intStep == 0 && ChessY2.bFinish != true)
+			{
+				voiYlwThinkMove = true;
+				jsChessY2.fClick();
+			}
+			else
+			if (ChessY3.intStep == 0 && ChessY3.bFinish != true)
+			{
+				voiYlwThinkMove = true;
+				jsChessY3.fClick();
+			}
+			else
+			if (ChessY4.intStep == 0 && ChessY4.bFinish != true)
+			{
+				voiYlwThinkMove = true;
+				jsChessY4.fClick();
+			}
+		}
+		
+		if (voiYlwThinkMove == false)
+		{
+			iStepSum = intNoStep;
+			iYlwThinkMove = ChessY1.intStep + iStepSum;
+			if (iYlwThinkMove == 57)
+			{
+				if (voiYlwThinkMove == false)
+				{
+					voiYlwThinkMove = true;
+					jsChessY1.fClick();
+				}
+			}
+			iYlwThinkMove = ChessY2.intStep + iStepSum;
+			if (iYlwThinkMove == 57)
+			{
+				if (voiYlwThinkMove == false)
+				{
+					voiYlwThinkMove = true;
+					jsChessY2.fClick();
+				}
+			}
+			iYlwThinkMove = ChessY3.intStep + iStepSum;
+			if (iYlwThinkMove == 57)
+			{
+				if (voiYlwThinkMove == false)
+				{
+					voiYlwThinkMove = true;
+					jsChessY3.fClick();
+				}
+			}
+			iYlwThinkMove = ChessY4.intStep + iStepSum;
+			if (iYlwThinkMove == 57)
+			{
+				if (voiYlwThinkMove == false)
+				{
+					voiYlwThinkMove = true;
+					jsChessY4.fClick();
+				}
+			}
+		}
+		if (voiYlwThinkMove == false)
+		{
+			iStepSum = intNoStep;
+			iBefore = 99;
+			for (i = 0; i < 4; i++)
+			{
+				if (i == 0) iNow = ChessY1.intStep;
+				else
+					if (i == 1) iNow = ChessY2.intStep;
+				else
+					if (i == 2) iNow = ChessY3.intStep;
+				else
+					if (i == 3) iNow = ChessY4.intStep;
+				
+				if (iNow == 0 || iNow > 50) continue;
+				iNow = RuntimeServices.UnboxInt32(iYlwLoc[iNow + iStepSum]);
+				if (iNow == 0) continue;
+				if (RuntimeServices.EqualityOperator(iBluLoc[ChessB1.intStep], iNow))
+				{
+					iBefore = i;
+					break;
+				}
+				if (RuntimeServices.EqualityOperator(iBluLoc[ChessB2.intStep], iNow))
+				{
+					iBefore = i;
+					break;
+				}
+				if (RuntimeServices.EqualityOperator(iBluLoc[ChessB3.intStep], iNow))
+				{
+					iBefore = i;
+					break;
+				}
+				if (RuntimeServices.EqualityOperator(iBluLoc[ChessB4.intStep], iNow))
+				{
+					iBefore = i;
+					break;
+				}
+				if (RuntimeServices.EqualityOperator(iRedLoc[ChessR1.intStep], iNow))
+				{
+					iBefore = i;
+					break;
+				}
+				if (RuntimeServices.EqualityOperator(iRedLoc[ChessR2.intStep], iNow))
+				{
+					iBefore = i;
+					break;
+				}
+				if (RuntimeServices.EqualityOperator(iRedLoc[ChessR3.intStep], iNow))
+				{
+					iBefore = i;
+					break;
+				}
+				if (RuntimeServices.EqualityOperator(iRedLoc[ChessR4.intStep], iNow))
+				{
+					iBefore = i;
+					break;
+				}
+				if (RuntimeServices.EqualityOperator(iGrnLoc[ChessG1.intStep], iNow))
+				{
+					iBefore = i;
+					break;
+				}
+				if (RuntimeServices.EqualityOperator(iGrnLoc[ChessG2.intStep], iNow))
+				{
+					iBefore = i;
+					break;
+				}
+				if (RuntimeServices.EqualityOperator(iGrnLoc[ChessG3.intStep], iNow))
+				{
+					iBefore = i;
+					break;
+				}
+				if (RuntimeServices.EqualityOperator(iGrnLoc[ChessG4.intStep], iNow))
+				{
+					iBefore = i;
+					break;
+				}
+			}
+			if (iBefore < 99)
+			{
+				if (iBefore == 0)
+				{
+					voiYlwThinkMove = true;
+					jsChessY1.fClick();
+				}
+				else
+					if (iBefore == 1)
+				{
+					voiYlwThinkMove = true;
+					jsChessY2.fClick();
+				}
+				else
+					if (iBefore == 2)
+				{
+					voiYlwThinkMove = true;
+					jsChessY3.fClick();
+				}
+				else
+					if (iBefore == 3)
+				{
+					voiYlwThinkMove = true;
+					jsChessY4.fClick();
+				}
+			}
+		}
+		if (voiYlwThinkMove == false)
+		{
+			iStepSum = intNoStep;
+			iBefore = ChessY1.intStep;
+			iYlwThinkMove = ChessY1.intStep + iStepSum;
+			iMod = iYlwThinkMove % 4;
+			if (iMod == 3 && iYlwThinkMove > 1 && iYlwThinkMove < 47 && voiYlwThinkMove == false && iBefore > 0)
+			{
+				voiYlwThinkMove = true;
+				jsChessY1.fClick();
+			}
+			iBefore = ChessY2.intStep;
+			iYlwThinkMove = ChessY2.intStep + iStepSum;
+			iMod = iYlwThinkMove % 4;
+			if (iMod == 3 && iYlwThinkMove > 1 && iYlwThinkMove < 47 && voiYlwThinkMove == false && iBefore > 0)
+			{
+				voiYlwThinkMove = true;
+				jsChessY2.fClick();
+			}
+			iBefore = ChessY3.intStep;
+			iYlwThinkMove = ChessY3.intStep + iStepSum;
+			iMod = iYlwThinkMove % 4;
+			if (iMod == 3 && iYlwThinkMove > 1 && iYlwThinkMove < 47 && voiYlwThinkMove == false && iBefore > 0)
+			{
+				voiYlwThinkMove = true;
+				jsChessY3.fClick();
+			}
+			iBefore = ChessY4.intStep;
+			iYlwThinkMove = ChessY4.intStep + iStepSum;
+			iMod = iYlwThinkMove % 4;
+			if (iMod == 3 && iYlwThinkMove > 1 && iYlwThinkMove < 47 && voiYlwThinkMove == false && iBefore > 0)
+			{
+				voiYlwThinkMove = true;
+				jsChessY4.fClick();
+			}
+		}
+		if (voiYlwThinkMove == false)
+		{
+			Debug.Log("fYlwAI_Rand " + intNoStep);
+			int iRandom;
+
+			iStepSum = intNoStep;
+			for (;;)
+			{
+				iRandom = (int) UnityEngine.Random.Range(1f, 5f);
+				Debug.Log("Random " + iRandom);
+				if (iRandom == 1)
+				{
+					iYlwThinkMove = ChessY1.intStep + iStepSum;
+					iNow = ChessY1.intStep;
+					if (iNow > 0 && iNow <= 57)
+					{
+						voiYlwThinkMove = true;
+						jsChessY1.fClick();
+						break;
+					}
+				}
+				else
+				if (iRandom == 2)
+				{
+					iYlwThinkMove = ChessY2.intStep + iStepSum;
+					iNow = ChessY2.intStep;
+					if (iNow > 0 && iNow <= 57)
+					{
+						voiYlwThinkMove = true;
+						jsChessY2.fClick();
+						break;
+					}
+				}
+				else
+				if (iRandom == 3)
+				{
+					iYlwThinkMove = ChessY3.intStep + iStepSum;
+					iNow = ChessY3.intStep;
+					if (iNow > 0 && iNow <= 57)
+					{
+						voiYlwThinkMove = true;
+						jsChessY3.fClick();
+						break;
+					}
+				}
+				else
+				if (iRandom == 4)
+				{
+					iYlwThinkMove = ChessY4.intStep + iStepSum;
+					iNow = ChessY4.intStep;
+					if (iNow > 0 && iNow <= 57)
+					{
+						voiYlwThinkMove = true;
+						jsChessY4.fClick();
+						break;
+					}
+				}
+			}
+		}
+		iStep = intNextY;
+	}
+
+	/// <summary>
 	/// Second leg of a double jump. If the active red piece stands on a jump-from square, it is
 	/// placed on the matching jump-to square. Then the jump-other step runs, and w2sN starts once
 	/// that has finished.
@@ -953,5 +1568,250 @@ public partial class level01 : MonoBehaviour
 		if (intAttack == 99)
 			yield break;
 		yield return StartCoroutine("wCheckEatY");
+	}
+
+	/// <summary>
+	/// Yellow counterpart of wCheckEatR: sends home every red, blue or green piece that shares a board
+	/// square with a settled yellow piece and, after a double jump, every green piece on step 54.
+	/// </summary>
+	public virtual void wCheckEatY()
+	{
+		UnityEngine.Debug.Log("wCheckEatY");
+		int[] ylwSteps = new int[4];
+		int[] ylwRuns = new int[4];
+		int[] redSteps = new int[4];
+		int[] bluSteps = new int[4];
+		int[] grnSteps = new int[4];
+		ylwSteps[0] = ChessY1.intStep;
+		ylwSteps[1] = ChessY2.intStep;
+		ylwSteps[2] = ChessY3.intStep;
+		ylwSteps[3] = ChessY4.intStep;
+		ylwRuns[0] = ChessY1.intRun;
+		ylwRuns[1] = ChessY2.intRun;
+		ylwRuns[2] = ChessY3.intRun;
+		ylwRuns[3] = ChessY4.intRun;
+		redSteps[0] = ChessR1.intStep;
+		redSteps[1] = ChessR2.intStep;
+		redSteps[2] = ChessR3.intStep;
+		redSteps[3] = ChessR4.intStep;
+		bluSteps[0] = ChessB1.intStep;
+		bluSteps[1] = ChessB2.intStep;
+		bluSteps[2] = ChessB3.intStep;
+		bluSteps[3] = ChessB4.intStep;
+		grnSteps[0] = ChessG1.intStep;
+		grnSteps[1] = ChessG2.intStep;
+		grnSteps[2] = ChessG3.intStep;
+		grnSteps[3] = ChessG4.intStep;
+		int i = default(int);
+		int j = default(int);
+		int ylwStep = default(int);
+		int otherStep = default(int);
+		int ylwRun = default(int);
+		int hit = default(int);
+		bool bSame = default(bool);
+		UnityEngine.Debug.Log("Check Position ");
+		i = 0;
+		for (; i < UnityScript.Lang.Extensions.get_length(ylwSteps); i++)
+		{
+			ylwStep = ylwSteps[i];
+			ylwRun = ylwRuns[i];
+			j = 0;
+			for (; j < UnityScript.Lang.Extensions.get_length(redSteps); j++)
+			{
+				otherStep = redSteps[j];
+				bSame = false;
+				if (RuntimeServices.EqualityOperator(iYlwLoc[ylwStep], iRedLoc[otherStep]))
+					bSame = true;
+				if (bSame && ylwStep > 1 && ylwStep <= 51 && ylwRun == 0)
+				{
+					UnityEngine.Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Ylw ", ylwStep.ToString()), " = Red "), otherStep.ToString()), ", "), j.ToString()));
+					hit = j;
+					if (hit == 0)
+					{
+						ChessR1.myTF.rotation = Quaternion.identity;
+						ChessR1.intStep = 0;
+						ChessR1.bMove = true;
+						ChessR1.iSpeed = 10;
+						fPlayE();
+					}
+					else if (hit == 1)
+					{
+						ChessR2.myTF.rotation = Quaternion.identity;
+						ChessR2.intStep = 0;
+						ChessR2.bMove = true;
+						ChessR2.iSpeed = 10;
+						fPlayE();
+					}
+					else if (hit == 2)
+					{
+						ChessR3.myTF.rotation = Quaternion.identity;
+						ChessR3.intStep = 0;
+						ChessR3.bMove = true;
+						ChessR3.iSpeed = 10;
+						fPlayE();
+					}
+					else if (hit == 3)
+					{
+						ChessR4.myTF.rotation = Quaternion.identity;
+						ChessR4.intStep = 0;
+						ChessR4.bMove = true;
+						ChessR4.iSpeed = 10;
+						fPlayE();
+					}
+				}
+			}
+		}
+		i = 0;
+		for (; i < UnityScript.Lang.Extensions.get_length(ylwSteps); i++)
+		{
+			ylwStep = ylwSteps[i];
+			ylwRun = ylwRuns[i];
+			j = 0;
+			for (; j < UnityScript.Lang.Extensions.get_length(bluSteps); j++)
+			{
+				otherStep = bluSteps[j];
+				bSame = false;
+				if (RuntimeServices.EqualityOperator(iYlwLoc[ylwStep], iBluLoc[otherStep]))
+					bSame = true;
+				if (bSame && ylwStep > 1 && ylwStep <= 51 && ylwRun == 0)
+				{
+					UnityEngine.Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Ylw ", ylwStep.ToString()), " = Blue "), otherStep.ToString()), ", "), j.ToString()));
+					hit = j;
+					if (hit == 0)
+					{
+						ChessB1.myTF.rotation = Quaternion.identity;
+						ChessB1.intStep = 0;
+						ChessB1.bMove = true;
+						ChessB1.iSpeed = 10;
+						fPlayE();
+					}
+					else if (hit == 1)
+					{
+						ChessB2.myTF.rotation = Quaternion.identity;
+						ChessB2.intStep = 0;
+						ChessB2.bMove = true;
+						ChessB2.iSpeed = 10;
+						fPlayE();
+					}
+					else if (hit == 2)
+					{
+						ChessB3.myTF.rotation = Quaternion.identity;
+						ChessB3.intStep = 0;
+						ChessB3.bMove = true;
+						ChessB3.iSpeed = 10;
+						fPlayE();
+					}
+					else if (hit == 3)
+					{
+						ChessB4.myTF.rotation = Quaternion.identity;
+						ChessB4.intStep = 0;
+						ChessB4.bMove = true;
+						ChessB4.iSpeed = 10;
+						fPlayE();
+					}
+				}
+			}
+		}
+		i = 0;
+		for (; i < UnityScript.Lang.Extensions.get_length(ylwSteps); i++)
+		{
+			ylwStep = ylwSteps[i];
+			ylwRun = ylwRuns[i];
+			j = 0;
+			for (; j < UnityScript.Lang.Extensions.get_length(grnSteps); j++)
+			{
+				otherStep = grnSteps[j];
+				bSame = false;
+				if (RuntimeServices.EqualityOperator(iYlwLoc[ylwStep], iGrnLoc[otherStep]))
+					bSame = true;
+				if (bSame && ylwStep > 1 && ylwStep <= 51 && ylwRun == 0)
+				{
+					UnityEngine.Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Ylw ", ylwStep.ToString()), " = Green "), otherStep.ToString()), ", "), j.ToString()));
+					hit = j;
+					if (hit == 0)
+					{
+						ChessG1.myTF.rotation = Quaternion.identity;
+						ChessG1.intStep = 0;
+						ChessG1.bMove = true;
+						ChessG1.iSpeed = 10;
+						fPlayE();
+					}
+					else if (hit == 1)
+					{
+						ChessG2.myTF.rotation = Quaternion.identity;
+						ChessG2.intStep = 0;
+						ChessG2.bMove = true;
+						ChessG2.iSpeed = 10;
+						fPlayE();
+					}
+					else if (hit == 2)
+					{
+						ChessG3.myTF.rotation = Quaternion.identity;
+						ChessG3.intStep = 0;
+						ChessG3.bMove = true;
+						ChessG3.iSpeed = 10;
+						fPlayE();
+					}
+					else if (hit == 3)
+					{
+						ChessG4.myTF.rotation = Quaternion.identity;
+						ChessG4.intStep = 0;
+						ChessG4.bMove = true;
+						ChessG4.iSpeed = 10;
+						fPlayE();
+					}
+				}
+			}
+		}
+		if (bDoubleJumpEat)
+		{
+			j = 0;
+			for (; j < UnityScript.Lang.Extensions.get_length(grnSteps); j++)
+			{
+				otherStep = grnSteps[j];
+				bSame = false;
+				if (otherStep == 54)
+					bSame = true;
+				if (bSame)
+				{
+					UnityEngine.Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Ylw ", ylwStep.ToString()), " = Green "), otherStep.ToString()), ", "), j.ToString()));
+					hit = j;
+					if (hit == 0)
+					{
+						ChessG1.myTF.rotation = Quaternion.identity;
+						ChessG1.intStep = 0;
+						ChessG1.bMove = true;
+						ChessG1.iSpeed = 10;
+						fPlayE();
+					}
+					else if (hit == 1)
+					{
+						ChessG2.myTF.rotation = Quaternion.identity;
+						ChessG2.intStep = 0;
+						ChessG2.bMove = true;
+						ChessG2.iSpeed = 10;
+						fPlayE();
+					}
+					else if (hit == 2)
+					{
+						ChessG3.myTF.rotation = Quaternion.identity;
+						ChessG3.intStep = 0;
+						ChessG3.bMove = true;
+						ChessG3.iSpeed = 10;
+						fPlayE();
+					}
+					else if (hit == 3)
+					{
+						ChessG4.myTF.rotation = Quaternion.identity;
+						ChessG4.intStep = 0;
+						ChessG4.bMove = true;
+						ChessG4.iSpeed = 10;
+						fPlayE();
+					}
+				}
+			}
+		}
+		intAttack = 99;
+		iStep = intNext;
 	}
 }

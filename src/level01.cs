@@ -113,6 +113,11 @@ public partial class level01 : MonoBehaviour {
 	public	Array iYlwLoc = new Array();
 	public	Array iBluLoc = new Array();
 	public	Array iGrnLoc = new Array();
+	//flags over the path steps, polled by fDJRed..fDJGrn
+	public	int[] iChessR = new int[58];
+	public	int[] iChessY = new int[58];
+	public	int[] iChessB = new int[58];
+	public	int[] iChessG = new int[58];
 	public AudioClip audio4Jump;
 	public AudioClip audio4Eat;
 	public AudioClip audio4Six;

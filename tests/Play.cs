@@ -48,17 +48,23 @@ static class Play
 
     public static level01 Board => GameObject.Find("level01").GetComponent<level01>();
 
-    /// <summary>Loads the board with each colour's mode (0 none, 1 person, 2 computer), in English, and waits for the pieces to settle.</summary>
-    public static void StartBoard(int red, int ylw, int blu, int grn, int stack = 1, int takeOff = 0, int ply = 99)
+    /// <summary>Saves each colour's mode (0 none, 1 person, 2 computer) and the game mode, in English.</summary>
+    public static void Modes(int red, int ylw, int blu, int grn, int ply)
     {
         PlayerPrefs.SetInt("iRed", red);
         PlayerPrefs.SetInt("iYlw", ylw);
         PlayerPrefs.SetInt("iBlu", blu);
         PlayerPrefs.SetInt("iGrn", grn);
-        PlayerPrefs.SetInt("iStack", stack);
-        PlayerPrefs.SetInt("i246", takeOff);
         PlayerPrefs.SetInt("iPly", ply);
         PlayerPrefs.SetInt("iTSE", 2);
+    }
+
+    /// <summary>Loads the board with these modes and waits for the pieces to settle.</summary>
+    public static void StartBoard(int red, int ylw, int blu, int grn, int stack = 1, int takeOff = 0, int ply = 99)
+    {
+        Modes(red, ylw, blu, grn, ply);
+        PlayerPrefs.SetInt("iStack", stack);
+        PlayerPrefs.SetInt("i246", takeOff);
         Load("level01");
         Until(() => Board.fCheckMoveRA() && Board.fCheckMoveYA() && Board.fCheckMoveBA() && Board.fCheckMoveGA());
     }

@@ -58,9 +58,8 @@ public class SinglePlayerSetupTests
 {
     public SinglePlayerSetupTests()
     {
-        PlayerPrefs.SetInt("iTSE", 2);
-        PlayerPrefs.SetInt("iRed", 1);
-        foreach (var key in new[] { "iYlw", "iBlu", "iGrn", "i246", "iPly" }) PlayerPrefs.SetInt(key, 0);
+        Modes(1, 0, 0, 0, 0);
+        PlayerPrefs.SetInt("i246", 0);
         Load("level04");
     }
 
@@ -91,12 +90,7 @@ public class MultiplayerSetupTests
 {
     static void Open(int red, int ylw, int blu, int grn)
     {
-        PlayerPrefs.SetInt("iTSE", 2);
-        PlayerPrefs.SetInt("iRed", red);
-        PlayerPrefs.SetInt("iYlw", ylw);
-        PlayerPrefs.SetInt("iBlu", blu);
-        PlayerPrefs.SetInt("iGrn", grn);
-        PlayerPrefs.SetInt("iPly", 0);
+        Modes(red, ylw, blu, grn, 0);
         Load("level02");
     }
 
@@ -116,7 +110,7 @@ public class MultiplayerSetupTests
     public void StartWithAPersonAndTheComputerSavesAndLoadsTheBoard()
     {
         Open(1, 0, 0, 0);
-        Engine.Click(400, 330);
+        Engine.Click(400, 330); // Yellow's Auto
         Wait(0.04f);
         Press("Start");
         Wait(2.1f);

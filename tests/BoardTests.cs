@@ -68,15 +68,14 @@ public class BoardTests
     [InlineData('G', 'Y')]
     public void Landing19JumpsTo31ThenDoubleJumpsAndSendsTheOppositeLaneHome(char colour, char opposite)
     {
-        int i = "RYBG".IndexOf(colour);
-        StartBoard(i == 0 ? 1 : 0, i == 1 ? 1 : 0, i == 2 ? 1 : 0, i == 3 ? 1 : 0);
+        StartBoardFor(colour, 1);
         var lane = new Piece($"Chess{opposite}2");
         lane.Step = 54;
         var piece = new Piece($"Chess{colour}1");
         piece.Step = 17;
         Move($"Chess{colour}1", 2);
         Until(() => piece.Step == 31);
-        Until(() => level01.iStep == 100 * (i + 1) + 30);
+        Until(() => level01.iStep == Block(colour) + 30);
         Assert.Equal((35, 0), (piece.Step, lane.Step));
     }
 
@@ -151,9 +150,8 @@ public class BoardTests
     [InlineData('G')]
     public void TheComputerRollsAndMovesAPiece(char colour)
     {
-        int i = "RYBG".IndexOf(colour);
-        StartBoard(i == 0 ? 2 : 0, i == 1 ? 2 : 0, i == 2 ? 2 : 0, i == 3 ? 2 : 0);
-        int block = 100 * (i + 1);
+        StartBoardFor(colour, 2);
+        int block = Block(colour);
         Until(() => level01.iStep == block + 20);
         Roll(colour, 6);
         var first = new Piece("Chess" + colour + "1");

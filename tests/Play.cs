@@ -69,6 +69,18 @@ static class Play
         Until(() => Board.fCheckMoveRA() && Board.fCheckMoveYA() && Board.fCheckMoveBA() && Board.fCheckMoveGA());
     }
 
+    /// <summary>Loads the board with only this colour playing, in this mode.</summary>
+    public static void StartBoardFor(char colour, int mode)
+    {
+        int i = Index(colour);
+        StartBoard(i == 0 ? mode : 0, i == 1 ? mode : 0, i == 2 ? mode : 0, i == 3 ? mode : 0);
+    }
+
+    public static int Index(char colour) => "RYBG".IndexOf(colour);
+
+    /// <summary>The first step of the colour's block in level01's state machine.</summary>
+    public static int Block(char colour) => 100 * (Index(colour) + 1);
+
     /// <summary>Gives the colour's die this result, the way the die's own roll does.</summary>
     public static void Roll(char colour, int n)
     {
@@ -82,7 +94,7 @@ static class Play
     public static void Move(string piece, int n)
     {
         char colour = piece[5];
-        int block = 100 * ("RYBG".IndexOf(colour) + 1);
+        int block = Block(colour);
         Until(() => level01.iStep == block + 30);
         Roll(colour, n);
         Until(() => level01.iStep >= block + 50);

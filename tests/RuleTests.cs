@@ -7,9 +7,11 @@ public class RuleTests
 {
     static readonly string[] Names = { "Red", "Ylw", "Blu", "Grn" };
 
+    static string Name(char colour) => Names[Index(colour)];
+
     static void Call(string method) => typeof(level01).GetMethod(method).Invoke(Board, null);
 
-    static int Loc(char colour, int step) => (int)((UnityScript.Lang.Array)typeof(level01).GetField("i" + Names["RYBG".IndexOf(colour)] + "Loc").GetValue(Board))[step];
+    static int Loc(char colour, int step) => (int)((UnityScript.Lang.Array)typeof(level01).GetField("i" + Name(colour) + "Loc").GetValue(Board))[step];
 
     /// <summary>The step of the other colour's path that stands on the same board square.</summary>
     static int SameSquare(char colour, int step, char other)
@@ -91,7 +93,7 @@ public class RuleTests
     {
         StartBoard(0, 0, 0, 0);
         var piece = P(colour, 1);
-        typeof(level01).GetField("i" + Names["RYBG".IndexOf(colour)] + "Run").SetValue(null, 0);
+        typeof(level01).GetField("i" + Name(colour) + "Run").SetValue(null, 0);
         level01.intNext = 77;
         piece.Step = 5;
         Call($"fJump{colour}");
@@ -120,9 +122,9 @@ public class RuleTests
         Assert.NotEqual(9999, level01.iStep);
         P(colour, 1).Finished = true;
         Engine.Frame();
-        Assert.Equal((9999, "RYBG".IndexOf(colour)), (level01.iStep, Board.winChess));
+        Assert.Equal((9999, Index(colour)), (level01.iStep, Board.winChess));
         Wait(2.1f);
-        Assert.True(Shows("win" + Names["RYBG".IndexOf(colour)]));
+        Assert.True(Shows("win" + Name(colour)));
     }
 
     [Theory]
@@ -133,7 +135,7 @@ public class RuleTests
     public void TheComputerBringsOutThenFinishesThenCapturesBeforeAnythingElse(char colour, char other)
     {
         StartBoard(0, 0, 0, 0, stack: 0, takeOff: 2);
-        string ai = $"f{Names["RYBG".IndexOf(colour)]}AI";
+        string ai = $"f{Name(colour)}AI";
         Piece a = P(colour, 1), b = P(colour, 2), c = P(colour, 3);
         level01.intNextY = 71;
         level01.intNextN = 72;

@@ -287,7 +287,19 @@ public class level04 : MonoBehaviour
 		if (GUI.Button (new Rect (250, 620, 180, 48), st5, styBtn3)) {
 
 			// Opponents are marked with 2 in the colour flags; the player's own flag stays 1 and
-			// the rest stay 0.
+			// the rest go back to 0, so the last game's opponents are cleared first.
+			if (modeRed == 2) {
+				modeRed = 0;
+			}
+			if (modeYlw == 2) {
+				modeYlw = 0;
+			}
+			if (modeBlu == 2) {
+				modeBlu = 0;
+			}
+			if (modeGrn == 2) {
+				modeGrn = 0;
+			}
 			int branch_var = mode123;
 			if (branch_var == 0) {
 				if (modeRed == 1) {

@@ -79,6 +79,16 @@ public class SinglePlayerSetupTests
     }
 
     [Fact]
+    public void StartClearsTheLastGamesOpponents()
+    {
+        Modes(1, 2, 2, 2, 2);
+        Load("level04");
+        Press("1");
+        Press("Start");
+        Assert.Equal((1, 0, 2, 0), (PlayerPrefs.GetInt("iRed"), PlayerPrefs.GetInt("iYlw"), PlayerPrefs.GetInt("iBlu"), PlayerPrefs.GetInt("iGrn")));
+    }
+
+    [Fact]
     public void BackLoadsTheTitle()
     {
         Press("Back");

@@ -3,7 +3,7 @@ using System.Globalization;
 using UnityEngine;
 
 // The start: builds the scenes, loads the title and plays it from commands on standard input.
-// press and tap run the frame that takes the input and the one that redraws after it.
+// press, click and tap run the frame that takes the input and the one that redraws after it.
 Scenes.Register();
 Engine.Load("level03");
 Engine.Frame();
@@ -22,6 +22,12 @@ while (!Engine.HasQuit && (line = Console.ReadLine()) != null)
             Engine.Frame();
             Engine.Frame();
             break;
+        case "click":
+            var point = argument.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            Engine.Click(float.Parse(point[0], CultureInfo.InvariantCulture), float.Parse(point[1], CultureInfo.InvariantCulture));
+            Engine.Frame();
+            Engine.Frame();
+            break;
         case "tap":
             Engine.Tap(argument);
             Engine.Frame();
@@ -37,7 +43,7 @@ while (!Engine.HasQuit && (line = Console.ReadLine()) != null)
                 Console.WriteLine($"  {o.name} {o.transform.position} {o.GetComponent<Renderer>()?.sharedMaterial?.name}");
             break;
         default:
-            Console.WriteLine("commands: press CAPTION | tap NAME | wait SECONDS | show");
+            Console.WriteLine("commands: press CAPTION | click X Y | tap NAME | wait SECONDS | show");
             break;
     }
 }

@@ -19,19 +19,16 @@ while (!Engine.HasQuit && (line = Console.ReadLine()) != null)
     {
         case "press":
             if (!Engine.Press(argument)) Console.WriteLine($"no button '{argument}' on the screen");
-            Engine.Frame();
-            Engine.Frame();
+            InputFrames();
             break;
         case "click":
             var point = argument.Split(' ', StringSplitOptions.RemoveEmptyEntries);
             Engine.Click(float.Parse(point[0], CultureInfo.InvariantCulture), float.Parse(point[1], CultureInfo.InvariantCulture));
-            Engine.Frame();
-            Engine.Frame();
+            InputFrames();
             break;
         case "tap":
             Engine.Tap(argument);
-            Engine.Frame();
-            Engine.Frame();
+            InputFrames();
             break;
         case "wait":
             Engine.Run(float.Parse(argument, CultureInfo.InvariantCulture));
@@ -48,3 +45,9 @@ while (!Engine.HasQuit && (line = Console.ReadLine()) != null)
     }
 }
 if (Engine.HasQuit) Console.WriteLine("quit");
+
+static void InputFrames()
+{
+    Engine.Frame();
+    Engine.Frame();
+}

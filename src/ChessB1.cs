@@ -23,7 +23,7 @@ public class ChessB1 : MonoBehaviour
 	[System.NonSerialized]
 	public static int intRun;
 	[System.NonSerialized]
-	public static int intNext = 240;
+	public static int intNext = 365;
 	public bool bFirst;
 	[System.NonSerialized]
 	public static bool bClicked;

@@ -27,7 +27,7 @@ public class ChessB3 : MonoBehaviour
 	[System.NonSerialized]
 	public static int intRun;
 	[System.NonSerialized]
-	public static int intNext = 240;
+	public static int intNext = 365;
 	public bool bFirst;
 	[System.NonSerialized]
 	public static bool bClicked;

@@ -37,7 +37,7 @@ public class ChessG4 : MonoBehaviour
     [NonSerialized]
     public static int iSpeed = 2;
     [NonSerialized]
-    public static int intNext = 240;
+    public static int intNext = 465;
 
     public AudioClip		audio4Clip;
     public AudioClip		audio4Finish;

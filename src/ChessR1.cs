@@ -31,9 +31,9 @@ public class ChessR1 : MonoBehaviour
 		intRun = 0;
 		bMove = true;
 		bFirst = true;
-		// Only R1 resets intNext here, to 240; the other red pieces keep the 140 initializer.
-		// fClick hands this value to level01.iStep after a move.
-		intNext = 240;
+		// Only R1 resets intNext here, to 165, the step that 150 also gives it; the other red pieces
+		// start at 165 too. fClick hands this value to level01.iStep after a move.
+		intNext = 165;
 		Debug.Log(RuntimeServices.op_Addition("R1 Start ", aPosV.length.ToString()));
 	}
 	

@@ -9,7 +9,7 @@ using UnityScript.Lang;
 public class ChessR2 : MonoBehaviour
 {
 	/// <summary>
-	/// Same as ChessR1, with its own separate static state; R2 keeps intNext at 140.
+	/// Same as ChessR1, with its own separate static state; R2 keeps intNext at 165.
 	/// </summary>
 	public static Transform myTF;
 	public static int intStep;
@@ -253,5 +253,5 @@ public class ChessR2 : MonoBehaviour
 	
 	public static int iSpeed = 2;
 	
-	public static int intNext = 140;
+	public static int intNext = 165;
 }

@@ -9,7 +9,7 @@ using UnityScript.Lang;
 public class ChessR3 : MonoBehaviour
 {
 	/// <summary>
-	/// Same as ChessR1, with its own static state; intNext stays 140.
+	/// Same as ChessR1, with its own static state; intNext stays 165.
 	/// </summary>
 	public static Transform myTF;
 	public static int intStep;
@@ -253,5 +253,5 @@ public class ChessR3 : MonoBehaviour
 	
 	public static int iSpeed = 2;
 	
-	public static int intNext = 140;
+	public static int intNext = 165;
 }

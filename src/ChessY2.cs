@@ -26,7 +26,7 @@ public class ChessY2 : MonoBehaviour
     [NonSerialized]
     public static int intStep;
     [NonSerialized]
-    public static int intNext = 240;
+    public static int intNext = 265;
     [NonSerialized]
     public static bool bFinish;
     [NonSerialized]
@@ -254,7 +254,7 @@ public class ChessY2 : MonoBehaviour
 				}
 
                 // Tells level01 which yellow piece moved (1 for Y2) and hands the turn to state
-                // 240.
+                // 265.
                 level01.iYlwRun = 1;
                 level01.iStep = intNext;
 

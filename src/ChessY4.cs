@@ -26,7 +26,7 @@ public class ChessY4 : MonoBehaviour
     [NonSerialized]
     public static int intStep;
     [NonSerialized]
-    public static int intNext = 240;
+    public static int intNext = 265;
     [NonSerialized]
     public static bool bFinish;
     [NonSerialized]
@@ -254,7 +254,7 @@ public class ChessY4 : MonoBehaviour
 				}
 
                 // Tells level01 which yellow piece moved (3 for Y4) and hands the turn to state
-                // 240.
+                // 265.
                 level01.iYlwRun = 3;
                 level01.iStep = intNext;
 

@@ -29,6 +29,18 @@ public class BoardTests
     }
 
     [Fact]
+    public void APieceTappedAsSoonAsTheBoardAsksEndsRedsTurn()
+    {
+        StartBoard(1, 1, 0, 0);
+        Until(() => level01.iStep == 130);
+        Roll('R', 2);
+        Until(() => level01.iStep == 150);
+        Tap("ChessR1");
+        Until(() => level01.iStep == 230);
+        Assert.Equal(1, R1.Step);
+    }
+
+    [Fact]
     public void APieceWalksItsRollAndBouncesBackFrom57()
     {
         StartBoard(1, 0, 1, 0);

@@ -447,7 +447,8 @@ public partial class level01 : MonoBehaviour
 
         // This waits until fJumpOtherR has finished before polling the board, so its changes to
         // iChessR are already made when the loop below reads them.
-        yield return StartCoroutine("fJumpOtherR");
+        fJumpOtherR();
+        yield return null;
 
         // This polls every frame until none of slots 12 to 24 of iChessR is 1. The next step,
         // w2sN, starts only after that. If a slot stays at 1, this coroutine never ends.
@@ -536,7 +537,8 @@ public partial class level01 : MonoBehaviour
             fPlayJ();
         }
 
-        yield return StartCoroutine("fJumpOtherY");
+        fJumpOtherY();
+        yield return null;
 
         while((iChessY[12] == 1)||(iChessY[13] == 1)||(iChessY[14] == 1)||(iChessY[15] == 1)||
             (iChessY[16] == 1)||(iChessY[17] == 1)||(iChessY[18] == 1)||(iChessY[19] == 1)||
@@ -620,7 +622,8 @@ public partial class level01 : MonoBehaviour
             fPlayJ();
         }
 
-        yield return StartCoroutine("fJumpOtherB");
+        fJumpOtherB();
+        yield return null;
 
         while((iChessB[12] == 1)||(iChessB[13] == 1)||(iChessB[14] == 1)||(iChessB[15] == 1)||
             (iChessB[16] == 1)||(iChessB[17] == 1)||(iChessB[18] == 1)||(iChessB[19] == 1)||
@@ -704,7 +707,8 @@ public partial class level01 : MonoBehaviour
             fPlayJ();
         }
 
-        yield return StartCoroutine("fJumpOtherG");
+        fJumpOtherG();
+        yield return null;
 
         while((iChessG[12] == 1)||(iChessG[13] == 1)||(iChessG[14] == 1)||(iChessG[15] == 1)||
             (iChessG[16] == 1)||(iChessG[17] == 1)||(iChessG[18] == 1)||(iChessG[19] == 1)||

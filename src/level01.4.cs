@@ -716,7 +716,8 @@ public partial class level01 : MonoBehaviour
 			fPlayJ();
 		}
 		// w2sN is started only after fJumpOtherR has finished.
-		yield return StartCoroutine("fJumpOtherR");
+		fJumpOtherR();
+		yield return null;
 		StartCoroutine_Auto(w2sN());
 	}
 

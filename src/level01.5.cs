@@ -671,7 +671,8 @@ public partial class level01 : MonoBehaviour
         }
         // StartCoroutine is called with a method name here, while the second call starts the w2sN
         // routine directly.
-        yield return StartCoroutine("fJumpOtherB");
+        fJumpOtherB();
+        yield return null;
         StartCoroutine(w2sN());
         
     }

@@ -592,7 +592,8 @@ public partial class level01 : MonoBehaviour {
 		} //if
 		// fJumpOtherG is awaited before w2sN starts, so stacked pieces are moved before the next
 		// stage runs.
-		yield return StartCoroutine("fJumpOtherG");
+		fJumpOtherG();
+		yield return null;
 		// For wait fJumpOtherG
 		StartCoroutine(w2sN());
 	} //fJumpDoubleG

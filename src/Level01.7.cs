@@ -217,7 +217,7 @@ public partial class level01 : MonoBehaviour
         // The matrix is saved here and put back at the end, so other OnGUI code is not left
         // drawing with this scale.
         var svMat = GUI.matrix;
-        GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(ratio, ratioY, 1));
+        GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
 
         if( PlayerPrefs.GetInt("iPly") != 99) {
         }

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using UnityScript.Lang;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public class ChessB1 : MonoBehaviour
@@ -38,13 +37,13 @@ public class ChessB1 : MonoBehaviour
 	/// </summary>
 	public virtual void Start ()
 	{
-		myTF = (((Component)(this)).gameObject).transform;
+		myTF = gameObject.transform;
 		bFinish = false;
 		intRun = 0;
 		bMove = true;
 		bFirst = true;
 		bClicked = false;
-		Debug.Log((RuntimeServices.op_Addition("B1 Start ", aPosV.length.ToString())));
+		Debug.Log("B1 Start " + aPosV.length);
 	}
 
 	public virtual void Update ()
@@ -155,14 +154,14 @@ public class ChessB1 : MonoBehaviour
 		}
 		// Swaps the material once a finished token rests on the home position. matls must hold at
 		// least one entry.
-		if (((bFinish == bTrue) && (((System.Array)(matls)).Length > 0)) && (RuntimeServices.EqualityOperator(myTF.position, aPosV[0])))
-			((Component)(this)).GetComponent<Renderer>().sharedMaterial = matls[0];
+		if (bFinish == bTrue && matls.Length > 0 && myTF.position == (Vector3)aPosV[0])
+			GetComponent<Renderer>().sharedMaterial = matls[0];
 
 	}
 
 	public virtual void OnMouseDown ()
 	{
-		Debug.Log((RuntimeServices.op_Addition("Cube -> OnMouseDown ", level01.iStep.ToString())));
+		Debug.Log("Cube -> OnMouseDown " + level01.iStep);
 		// Only acts while level01.iStep is 350.
 		if (!((level01.iStep == 350)))
 			return;
@@ -180,14 +179,11 @@ public class ChessB1 : MonoBehaviour
 		if (((intStep == 0) && !(bFinish)))
 		{
 			bCanRun = false;
-			int value;
-			value = new int();
 			int num;
 			num = 0;
-			while (num < Extensions.get_length(((System.Array)(level01.aChessUp))))
+			while (num < level01.aChessUp.Length)
 			{
-				value = (int)(((int[])(level01.aChessUp))[num]);
-				if ((value == level01.intNoStep))
+				if ((level01.aChessUp[num] == level01.intNoStep))
 				{
 					level01.intNoStep = 1;
 					bCanRun = true;
@@ -196,7 +192,7 @@ public class ChessB1 : MonoBehaviour
 				num++;
 			}
 		}
-		Debug.Log((RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube -> OnMouseDown Run ", level01.intNoStep.ToString()), ", "), bCanRun.ToString())));
+		Debug.Log("Cube -> OnMouseDown Run " + level01.intNoStep + ", " + bCanRun);
 		if (((level01.intNoStep > 0) && !(bFinish)))
 		{
 			if((bCanRun)) 
@@ -239,7 +235,7 @@ public class ChessB1 : MonoBehaviour
 				
 				level01.iBluRun = 0;
 				level01.iStep = intNext;
-				Debug.Log((RuntimeServices.op_Addition(("iStep B1 "), level01.iStep.ToString())));
+				Debug.Log("iStep B1 " + level01.iStep);
 			}
 		}
 	}
@@ -251,7 +247,7 @@ public class ChessB1 : MonoBehaviour
 
 	public virtual void fAutoClick () 
 	{
-		Debug.Log((RuntimeServices.op_Addition(("Cube -> fAutoClick "), level01.iStep.ToString())));
+		Debug.Log("Cube -> fAutoClick " + level01.iStep);
 		// Only acts while level01.iStep is 105.
 		if (!((level01.iStep == 105)))
 			return;
@@ -264,13 +260,13 @@ public class ChessB1 : MonoBehaviour
 		if (((PlayerPrefs.GetInt("iSound")) == 0))
 			return;
 		if (!(level01.bJump2))
-			((Component)(this)).GetComponent<AudioSource>().PlayOneShot(audio4Clip, ((float)(2)));
+			GetComponent<AudioSource>().PlayOneShot(audio4Clip, 2f);
 	}
 
 	public virtual void wPlayF () 
 	{
 		if (((PlayerPrefs.GetInt("iSound")) == 0))
 			return;
-		((Component)(this)).GetComponent<AudioSource>().PlayOneShot(audio4Finish, ((float)(2)));
+		GetComponent<AudioSource>().PlayOneShot(audio4Finish, 2f);
 	}
 }

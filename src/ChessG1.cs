@@ -80,10 +80,10 @@ public class ChessG1 : MonoBehaviour
 		{
             Debug.Log("Cube -> Finish !");
             bFinish = true;
-			intStep = (int)0;
+			intStep = 0;
 			tempV3 = (Vector3)aPosV[intStep];
 			bMove = true;
-            iSpeed = (int)10;
+            iSpeed = 10;
             myTF.rotation = Quaternion.identity; // 清除偏轉
             myTF.Rotate(0.0f, -150.0f, 0.0f);  // 往左轉150度
             wPlayF();

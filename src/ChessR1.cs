@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections;
 using UnityEngine;
-using Boo.Lang.Runtime;
 using UnityScript.Lang;
 
 /// <summary>
@@ -34,7 +33,7 @@ public class ChessR1 : MonoBehaviour
 		// Only R1 resets intNext here, to 165, the step that 150 also gives it; the other red pieces
 		// start at 165 too. fClick hands this value to level01.iStep after a move.
 		intNext = 165;
-		Debug.Log(RuntimeServices.op_Addition("R1 Start ", aPosV.length.ToString()));
+		Debug.Log("R1 Start " + aPosV.length);
 	}
 	
 	public virtual void Update()
@@ -146,9 +145,9 @@ public class ChessR1 : MonoBehaviour
 		
 		// Once finished and back at square 0, the piece takes the first material in matls; an
 		// empty array leaves its look unchanged.
-		if (bFinish == bTrue && (matls).Length > 0)
+		if (bFinish == bTrue && matls.Length > 0)
 		{
-			if (RuntimeServices.EqualityOperator(myTF.position, aPosV[0]))
+			if (myTF.position == (Vector3)aPosV[0])
 			{
 				 GetComponent<Renderer>().sharedMaterial = matls[0];
 			}
@@ -158,7 +157,7 @@ public class ChessR1 : MonoBehaviour
 	
 	public virtual void OnMouseDown()
 	{
-		Debug.Log(RuntimeServices.op_Addition("Cube -> OnMouseDown ", level01.iStep.ToString()));
+		Debug.Log("Cube -> OnMouseDown " + level01.iStep);
 		// Clicks count only while level01.iStep is 150, which fClick then changes to intNext.
 		if (level01.iStep != 150)
 		{return;}
@@ -182,8 +181,7 @@ public class ChessR1 : MonoBehaviour
 			int j = 0;
 			for (; j < level01.aChessUp.Length; j++)
 			{
-				int iTmp = level01.aChessUp[j];
-				if (iTmp == level01.intNoStep)
+				if (level01.aChessUp[j] == level01.intNoStep)
 				{
 					level01.intNoStep = 1;
 					bRun = true;
@@ -192,7 +190,7 @@ public class ChessR1 : MonoBehaviour
 			}
 		}
 		
-		Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube -> OnMouseDown Run ", level01.intNoStep.ToString()), ", "), bRun.ToString()));
+		Debug.Log("Cube -> OnMouseDown Run " + level01.intNoStep + ", " + bRun);
 		// A finished piece never moves again, since bFinish is never cleared after Start.
 		if (level01.intNoStep > 0 &&  !(bFinish))
 		{
@@ -237,7 +235,7 @@ public class ChessR1 : MonoBehaviour
 				// Records which red piece moved, 0 for R1.
 				level01.iRedRun = 0;
 				level01.iStep = intNext;
-				Debug.Log(RuntimeServices.op_Addition("iStep R1 ", level01.iStep.ToString()));
+				Debug.Log("iStep R1 " + level01.iStep);
 			}
 			
 		}

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections;
 using UnityEngine;
-using Boo.Lang.Runtime;
 using UnityScript.Lang;
 
 [Serializable]
@@ -30,7 +29,7 @@ public class ChessR2 : MonoBehaviour
 		intRun = 0;
 		bMove = true;
 		bFirst = true;
-		Debug.Log(RuntimeServices.op_Addition("R1 Start ", aPosV.length.ToString()));
+		Debug.Log("R1 Start " + aPosV.length);
 	}
 	
 	public virtual void Update()
@@ -134,9 +133,9 @@ public class ChessR2 : MonoBehaviour
 		}
 		
 		// Finished pieces at square 0 switch to matls[0], if one is given.
-		if (bFinish == bTrue && (matls).Length > 0)
+		if (bFinish == bTrue && matls.Length > 0)
 		{
-			if (RuntimeServices.EqualityOperator(myTF.position, aPosV[0]))
+			if (myTF.position == (Vector3)aPosV[0])
 			{
 				 GetComponent<Renderer>().sharedMaterial = matls[0];
 			}
@@ -146,7 +145,7 @@ public class ChessR2 : MonoBehaviour
 	
 	public virtual void OnMouseDown()
 	{
-		Debug.Log(RuntimeServices.op_Addition("Cube -> OnMouseDown ", level01.iStep.ToString()));
+		Debug.Log("Cube -> OnMouseDown " + level01.iStep);
 		// Only accepted while level01.iStep is 150.
 		if (level01.iStep != 150)
 		{return;}
@@ -168,8 +167,7 @@ public class ChessR2 : MonoBehaviour
 			int j = 0;
 			for (; j < level01.aChessUp.Length; j++)
 			{
-				int iTmp = level01.aChessUp[j];
-				if (iTmp == level01.intNoStep)
+				if (level01.aChessUp[j] == level01.intNoStep)
 				{
 					level01.intNoStep = 1;
 					bRun = true;
@@ -178,7 +176,7 @@ public class ChessR2 : MonoBehaviour
 			}
 		}
 		
-		Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cube -> OnMouseDown Run ", level01.intNoStep.ToString()), ", "), bRun.ToString()));
+		Debug.Log("Cube -> OnMouseDown Run " + level01.intNoStep + ", " + bRun);
 		if (level01.intNoStep > 0 &&  !(bFinish))
 		{
 			
@@ -220,7 +218,7 @@ public class ChessR2 : MonoBehaviour
 				// Records R2 as the moved piece.
 				level01.iRedRun = 1;
 				level01.iStep = intNext;
-				Debug.Log(RuntimeServices.op_Addition("iStep R2 ", level01.iStep.ToString()));
+				Debug.Log("iStep R2 " + level01.iStep);
 			}
 			
 		}

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using UnityEngine;
 using UnityScript.Lang;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// One yellow piece; all its state is static, so only one instance of this class may exist in a
@@ -55,7 +54,7 @@ public class ChessY4 : MonoBehaviour
         bMove = true;
         bFirst = true;
         bClicked = false;
-		Debug.Log( RuntimeServices.op_Addition( "Y1 Start ", aPosV.length.ToString() ) );
+		Debug.Log("Y1 Start " + aPosV.length);
 	}
 
     public virtual void Update()
@@ -78,7 +77,7 @@ public class ChessY4 : MonoBehaviour
             // Landing on 57 with moves left flips direction, so an overshoot walks back: at 55
             // with a roll of 4 it ends at 55 again.
             if (intStep == 57)
-                iDirection = +1 * -1;
+                iDirection = -1;
 
             intStep = intStep + iDirection;
 
@@ -205,8 +204,7 @@ public class ChessY4 : MonoBehaviour
             b = false;
             for (int i = 0; i < level01.aChessUp.Length; i++)
             {
-                int z = (int)level01.aChessUp[i];
-                if (z == level01.intNoStep)
+                if (level01.aChessUp[i] == level01.intNoStep)
                 {
                     level01.intNoStep = 1;
                     b = true;

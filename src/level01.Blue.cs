@@ -1,5 +1,4 @@
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 public partial class level01 : MonoBehaviour
@@ -137,68 +136,68 @@ public partial class level01 : MonoBehaviour
                 // iNow + intNoStep inside iBluLoc for the rolls this game uses. For example, 50 +
                 // 6 = 56 stays within the lookup.
                 if (iNow == 0 || iNow > 50) continue;
-                iNow = RuntimeServices.UnboxInt32(iBluLoc[iNow + iStepSum]);
+                iNow = (int)iBluLoc[iNow + iStepSum];
                 // A board location of 0 in iBluLoc is treated as "no shared square", so it is
                 // never compared against the opponent pieces.
                 if (iNow == 0) continue;
                 // The break leaves the for-loop, not just the colour checks. The first blue piece
                 // in B1..B4 order that can capture wins, even if a later piece could also capture.
-                if (RuntimeServices.EqualityOperator(iYlwLoc[ChessY1.intStep], iNow))
+                if ((int)iYlwLoc[ChessY1.intStep] == iNow)
                 {
                     iBefore = i;
                     break;
                 }
-                if (RuntimeServices.EqualityOperator(iYlwLoc[ChessY2.intStep], iNow))
+                if ((int)iYlwLoc[ChessY2.intStep] == iNow)
                 {
                     iBefore = i;
                     break;
                 }
-                if (RuntimeServices.EqualityOperator(iYlwLoc[ChessY3.intStep], iNow))
+                if ((int)iYlwLoc[ChessY3.intStep] == iNow)
                 {
                     iBefore = i;
                     break;
                 }
-                if (RuntimeServices.EqualityOperator(iYlwLoc[ChessY4.intStep], iNow))
+                if ((int)iYlwLoc[ChessY4.intStep] == iNow)
                 {
                     iBefore = i;
                     break;
                 }
-                if (RuntimeServices.EqualityOperator(iRedLoc[ChessR1.intStep], iNow))
+                if ((int)iRedLoc[ChessR1.intStep] == iNow)
                 {
                     iBefore = i;
                     break;
                 }
-                if (RuntimeServices.EqualityOperator(iRedLoc[ChessR2.intStep], iNow))
+                if ((int)iRedLoc[ChessR2.intStep] == iNow)
                 {
                     iBefore = i;
                     break;
                 }
-                if (RuntimeServices.EqualityOperator(iRedLoc[ChessR3.intStep], iNow))
+                if ((int)iRedLoc[ChessR3.intStep] == iNow)
                 {
                     iBefore = i;
                     break;
                 }
-                if (RuntimeServices.EqualityOperator(iRedLoc[ChessR4.intStep], iNow))
+                if ((int)iRedLoc[ChessR4.intStep] == iNow)
                 {
                     iBefore = i;
                     break;
                 }
-                if (RuntimeServices.EqualityOperator(iGrnLoc[ChessG1.intStep], iNow))
+                if ((int)iGrnLoc[ChessG1.intStep] == iNow)
                 {
                     iBefore = i;
                     break;
                 }
-                if (RuntimeServices.EqualityOperator(iGrnLoc[ChessG2.intStep], iNow))
+                if ((int)iGrnLoc[ChessG2.intStep] == iNow)
                 {
                     iBefore = i;
                     break;
                 }
-                if (RuntimeServices.EqualityOperator(iGrnLoc[ChessG3.intStep], iNow))
+                if ((int)iGrnLoc[ChessG3.intStep] == iNow)
                 {
                     iBefore = i;
                     break;
                 }
-                if (RuntimeServices.EqualityOperator(iGrnLoc[ChessG4.intStep], iNow))
+                if ((int)iGrnLoc[ChessG4.intStep] == iNow)
                 {
                     iBefore = i;
                     break;
@@ -374,7 +373,7 @@ public partial class level01 : MonoBehaviour
         iTemp = ChessB1.intStep;
         // Blue jump targets are read from aRedJump, indexed by the piece's current step. A value
         // of 0 means this square has no jump.
-        iTemp = RuntimeServices.UnboxInt32(aRedJump[iTemp]);
+        iTemp = (int)aRedJump[iTemp];
         if (iTemp > 0)
         {
             ChessB1.bMove = true;
@@ -424,7 +423,7 @@ public partial class level01 : MonoBehaviour
         int iJump;
 
         iTemp = ChessB2.intStep;
-        iTemp = RuntimeServices.UnboxInt32(aRedJump[iTemp]);
+        iTemp = (int)aRedJump[iTemp];
         if (iTemp > 0)
         {
             ChessB2.bMove = true;
@@ -462,7 +461,7 @@ public partial class level01 : MonoBehaviour
         int iJump;
 
         iTemp = ChessB3.intStep;
-        iTemp = RuntimeServices.UnboxInt32(aRedJump[iTemp]);
+        iTemp = (int)aRedJump[iTemp];
         if (iTemp > 0)
         {
             ChessB3.bMove = true;
@@ -500,7 +499,7 @@ public partial class level01 : MonoBehaviour
         int iJump;
 
         iTemp = ChessB4.intStep;
-        iTemp = RuntimeServices.UnboxInt32(aRedJump[iTemp]);
+        iTemp = (int)aRedJump[iTemp];
         if (iTemp > 0)
         {
             ChessB4.bMove = true;
@@ -761,7 +760,7 @@ public partial class level01 : MonoBehaviour
                 voiSwitch2 = false;
                 // Steps are converted to absolute board squares through each colour's own location
                 // table, because equal step numbers on different colours mean different squares.
-                if (RuntimeServices.EqualityOperator(iRedLoc[iChk], iBluLoc[iBluStep])) voiSwitch2 = true;
+                if ((int)iRedLoc[iChk] == (int)iBluLoc[iBluStep]) voiSwitch2 = true;
                 
                 // A capture needs the blue piece to be at rest (iRun == 0) and on steps 2..51.
                 // Step 1 and the squares past 51 never capture.
@@ -819,7 +818,7 @@ public partial class level01 : MonoBehaviour
                 iChk = aInsectG0[iInsectO];
                 
                 voiSwitch2 = false;
-                if (RuntimeServices.EqualityOperator(iGrnLoc[iChk], iBluLoc[iBluStep])) voiSwitch2 = true;
+                if ((int)iGrnLoc[iChk] == (int)iBluLoc[iBluStep]) voiSwitch2 = true;
                 
                 if (voiSwitch2 == true && iBluStep > 1 && iBluStep <= 51 && iRun == 0)
                 {
@@ -873,7 +872,7 @@ public partial class level01 : MonoBehaviour
                 iChk = aInsectY0[iInsectO];
 
                 voiSwitch2 = false;
-                if (RuntimeServices.EqualityOperator(iYlwLoc[iChk], iBluLoc[iBluStep])) voiSwitch2 = true;
+                if ((int)iYlwLoc[iChk] == (int)iBluLoc[iBluStep]) voiSwitch2 = true;
                 
                 if (voiSwitch2 == true && iBluStep > 1 && iBluStep <= 51 && iRun == 0)
                 {

@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 public partial class level01 : MonoBehaviour
@@ -123,64 +122,64 @@ public partial class level01 : MonoBehaviour
 					if (i == 3) iNow = ChessR4.intStep;
 				
 				if (iNow == 0 || iNow > 50) continue;
-				iNow = RuntimeServices.UnboxInt32(iRedLoc[iNow + iStepSum]);
+				iNow = (int)iRedLoc[iNow + iStepSum];
 				if (iNow == 0) continue;
-				if (RuntimeServices.EqualityOperator(iYlwLoc[ChessY1.intStep], iNow))
+				if ((int)iYlwLoc[ChessY1.intStep] == iNow)
 				{
 					iBefore = i;
 					break;
 				}
-				if (RuntimeServices.EqualityOperator(iYlwLoc[ChessY2.intStep], iNow))
+				if ((int)iYlwLoc[ChessY2.intStep] == iNow)
 				{
 					iBefore = i;
 					break;
 				}
-				if (RuntimeServices.EqualityOperator(iYlwLoc[ChessY3.intStep], iNow))
+				if ((int)iYlwLoc[ChessY3.intStep] == iNow)
 				{
 					iBefore = i;
 					break;
 				}
-				if (RuntimeServices.EqualityOperator(iYlwLoc[ChessY4.intStep], iNow))
+				if ((int)iYlwLoc[ChessY4.intStep] == iNow)
 				{
 					iBefore = i;
 					break;
 				}
-				if (RuntimeServices.EqualityOperator(iBluLoc[ChessB1.intStep], iNow))
+				if ((int)iBluLoc[ChessB1.intStep] == iNow)
 				{
 					iBefore = i;
 					break;
 				}
-				if (RuntimeServices.EqualityOperator(iBluLoc[ChessB2.intStep], iNow))
+				if ((int)iBluLoc[ChessB2.intStep] == iNow)
 				{
 					iBefore = i;
 					break;
 				}
-				if (RuntimeServices.EqualityOperator(iBluLoc[ChessB3.intStep], iNow))
+				if ((int)iBluLoc[ChessB3.intStep] == iNow)
 				{
 					iBefore = i;
 					break;
 				}
-				if (RuntimeServices.EqualityOperator(iBluLoc[ChessB4.intStep], iNow))
+				if ((int)iBluLoc[ChessB4.intStep] == iNow)
 				{
 					iBefore = i;
 					break;
 				}
-				if (RuntimeServices.EqualityOperator(iGrnLoc[ChessG1.intStep], iNow))
+				if ((int)iGrnLoc[ChessG1.intStep] == iNow)
 				{
 					iBefore = i;
 					break;
 				}
-				if (RuntimeServices.EqualityOperator(iGrnLoc[ChessG2.intStep], iNow))
+				if ((int)iGrnLoc[ChessG2.intStep] == iNow)
 				{
 					iBefore = i;
 					break;
 				}
-				if (RuntimeServices.EqualityOperator(iGrnLoc[ChessG3.intStep], iNow))
+				if ((int)iGrnLoc[ChessG3.intStep] == iNow)
 				{
 					iBefore = i;
 					break;
 				}
-				if (RuntimeServices.EqualityOperator(iGrnLoc[ChessG4.intStep], iNow))
+				if ((int)iGrnLoc[ChessG4.intStep] == iNow)
 				{
 					iBefore = i;
 					break;
@@ -430,64 +429,64 @@ public partial class level01 : MonoBehaviour
 					if (i == 3) iNow = ChessY4.intStep;
 				
 				if (iNow == 0 || iNow > 50) continue;
-				iNow = RuntimeServices.UnboxInt32(iYlwLoc[iNow + iStepSum]);
+				iNow = (int)iYlwLoc[iNow + iStepSum];
 				if (iNow == 0) continue;
-				if (RuntimeServices.EqualityOperator(iBluLoc[ChessB1.intStep], iNow))
+				if ((int)iBluLoc[ChessB1.intStep] == iNow)
 				{
 					iBefore = i;
 					break;
 				}
-				if (RuntimeServices.EqualityOperator(iBluLoc[ChessB2.intStep], iNow))
+				if ((int)iBluLoc[ChessB2.intStep] == iNow)
 				{
 					iBefore = i;
 					break;
 				}
-				if (RuntimeServices.EqualityOperator(iBluLoc[ChessB3.intStep], iNow))
+				if ((int)iBluLoc[ChessB3.intStep] == iNow)
 				{
 					iBefore = i;
 					break;
 				}
-				if (RuntimeServices.EqualityOperator(iBluLoc[ChessB4.intStep], iNow))
+				if ((int)iBluLoc[ChessB4.intStep] == iNow)
 				{
 					iBefore = i;
 					break;
 				}
-				if (RuntimeServices.EqualityOperator(iRedLoc[ChessR1.intStep], iNow))
+				if ((int)iRedLoc[ChessR1.intStep] == iNow)
 				{
 					iBefore = i;
 					break;
 				}
-				if (RuntimeServices.EqualityOperator(iRedLoc[ChessR2.intStep], iNow))
+				if ((int)iRedLoc[ChessR2.intStep] == iNow)
 				{
 					iBefore = i;
 					break;
 				}
-				if (RuntimeServices.EqualityOperator(iRedLoc[ChessR3.intStep], iNow))
+				if ((int)iRedLoc[ChessR3.intStep] == iNow)
 				{
 					iBefore = i;
 					break;
 				}
-				if (RuntimeServices.EqualityOperator(iRedLoc[ChessR4.intStep], iNow))
+				if ((int)iRedLoc[ChessR4.intStep] == iNow)
 				{
 					iBefore = i;
 					break;
 				}
-				if (RuntimeServices.EqualityOperator(iGrnLoc[ChessG1.intStep], iNow))
+				if ((int)iGrnLoc[ChessG1.intStep] == iNow)
 				{
 					iBefore = i;
 					break;
 				}
-				if (RuntimeServices.EqualityOperator(iGrnLoc[ChessG2.intStep], iNow))
+				if ((int)iGrnLoc[ChessG2.intStep] == iNow)
 				{
 					iBefore = i;
 					break;
 				}
-				if (RuntimeServices.EqualityOperator(iGrnLoc[ChessG3.intStep], iNow))
+				if ((int)iGrnLoc[ChessG3.intStep] == iNow)
 				{
 					iBefore = i;
 					break;
 				}
-				if (RuntimeServices.EqualityOperator(iGrnLoc[ChessG4.intStep], iNow))
+				if ((int)iGrnLoc[ChessG4.intStep] == iNow)
 				{
 					iBefore = i;
 					break;
@@ -630,7 +629,7 @@ public partial class level01 : MonoBehaviour
 		bDoubleJump = false;
 		intStepSave = 99;
 		intStepJump = 99;
-		UnityEngine.Debug.Log(RuntimeServices.op_Addition("DOUBLEJUMP ", iRedRun.ToString()));
+		UnityEngine.Debug.Log("DOUBLEJUMP " + iRedRun);
 		// Only the first matching branch runs. The iRedJumpFm pair is tested for every piece
 		// before the iRedJumpFm2 pair, so if a piece stands on both, the first pair wins.
 		if (iRedRun == 0 && ChessR1.intStep == iRedJumpFm)
@@ -755,12 +754,12 @@ public partial class level01 : MonoBehaviour
 	public virtual void wCheckJumpR1()
 	{
 		bool bTrue = true;
-		int iJumpTo = default(int);
-		int iLand = default(int);
+		int iJumpTo;
+		int iLand;
 		iJumpTo = ChessR1.intStep;
 		// aRedJump is indexed by the current step. An entry above 0 is the step to jump to, and 0
 		// or less means no jump. A step outside the table's range fails here.
-		iJumpTo = RuntimeServices.UnboxInt32(aRedJump[iJumpTo]);
+		iJumpTo = (int)aRedJump[iJumpTo];
 		if (iJumpTo > 0)
 		{
 			ChessR1.bMove = true;
@@ -802,10 +801,10 @@ public partial class level01 : MonoBehaviour
 	public virtual void wCheckJumpR2()
 	{
 		bool bTrue = true;
-		int iJumpTo = default(int);
-		int iLand = default(int);
+		int iJumpTo;
+		int iLand;
 		iJumpTo = ChessR2.intStep;
-		iJumpTo = RuntimeServices.UnboxInt32(aRedJump[iJumpTo]);
+		iJumpTo = (int)aRedJump[iJumpTo];
 		if (iJumpTo > 0)
 		{
 			ChessR2.bMove = true;
@@ -841,10 +840,10 @@ public partial class level01 : MonoBehaviour
 	public virtual void wCheckJumpR3()
 	{
 		bool bTrue = true;
-		int iJumpTo = default(int);
-		int iLand = default(int);
+		int iJumpTo;
+		int iLand;
 		iJumpTo = ChessR3.intStep;
-		iJumpTo = RuntimeServices.UnboxInt32(aRedJump[iJumpTo]);
+		iJumpTo = (int)aRedJump[iJumpTo];
 		if (iJumpTo > 0)
 		{
 			ChessR3.bMove = true;
@@ -880,10 +879,10 @@ public partial class level01 : MonoBehaviour
 	public virtual void wCheckJumpR4()
 	{
 		bool bTrue = true;
-		int iJumpTo = default(int);
-		int iLand = default(int);
+		int iJumpTo;
+		int iLand;
 		iJumpTo = ChessR4.intStep;
-		iJumpTo = RuntimeServices.UnboxInt32(aRedJump[iJumpTo]);
+		iJumpTo = (int)aRedJump[iJumpTo];
 		if (iJumpTo > 0)
 		{
 			ChessR4.bMove = true;
@@ -937,10 +936,10 @@ public partial class level01 : MonoBehaviour
 	public virtual void wCheckJumpY1()
 	{
 		bool bTrue = true;
-		int iJumpTo = default(int);
-		int iLand = default(int);
+		int iJumpTo;
+		int iLand;
 		iJumpTo = ChessY1.intStep;
-		iJumpTo = RuntimeServices.UnboxInt32(aRedJump[iJumpTo]);
+		iJumpTo = (int)aRedJump[iJumpTo];
 		if (iJumpTo > 0)
 		{
 			ChessY1.bMove = true;
@@ -976,10 +975,10 @@ public partial class level01 : MonoBehaviour
 	public virtual void wCheckJumpY2()
 	{
 		bool bTrue = true;
-		int iJumpTo = default(int);
-		int iLand = default(int);
+		int iJumpTo;
+		int iLand;
 		iJumpTo = ChessY2.intStep;
-		iJumpTo = RuntimeServices.UnboxInt32(aRedJump[iJumpTo]);
+		iJumpTo = (int)aRedJump[iJumpTo];
 		if (iJumpTo > 0)
 		{
 			ChessY2.bMove = true;
@@ -1015,10 +1014,10 @@ public partial class level01 : MonoBehaviour
 	public virtual void wCheckJumpY3()
 	{
 		bool bTrue = true;
-		int iJumpTo = default(int);
-		int iLand = default(int);
+		int iJumpTo;
+		int iLand;
 		iJumpTo = ChessY3.intStep;
-		iJumpTo = RuntimeServices.UnboxInt32(aRedJump[iJumpTo]);
+		iJumpTo = (int)aRedJump[iJumpTo];
 		if (iJumpTo > 0)
 		{
 			ChessY3.bMove = true;
@@ -1054,10 +1053,10 @@ public partial class level01 : MonoBehaviour
 	public virtual void wCheckJumpY4()
 	{
 		bool bTrue = true;
-		int iJumpTo = default(int);
-		int iLand = default(int);
+		int iJumpTo;
+		int iLand;
 		iJumpTo = ChessY4.intStep;
-		iJumpTo = RuntimeServices.UnboxInt32(aRedJump[iJumpTo]);
+		iJumpTo = (int)aRedJump[iJumpTo];
 		if (iJumpTo > 0)
 		{
 			ChessY4.bMove = true;
@@ -1128,34 +1127,34 @@ public partial class level01 : MonoBehaviour
 		grnSteps[1] = ChessG2.intStep;
 		grnSteps[2] = ChessG3.intStep;
 		grnSteps[3] = ChessG4.intStep;
-		int i = default(int);
-		int j = default(int);
-		int redStep = default(int);
-		int otherStep = default(int);
-		int redRun = default(int);
-		int hit = default(int);
-		bool bSame = default(bool);
+		int i;
+		int j;
+		int redStep = 0;
+		int otherStep;
+		int redRun;
+		int hit;
+		bool bSame;
 		UnityEngine.Debug.Log("Check Position ");
 		i = 0;
-		for (; i < UnityScript.Lang.Extensions.get_length(redSteps); i++)
+		for (; i < redSteps.Length; i++)
 		{
 			redStep = redSteps[i];
 			redRun = redRuns[i];
 			j = 0;
-			for (; j < UnityScript.Lang.Extensions.get_length(ylwSteps); j++)
+			for (; j < ylwSteps.Length; j++)
 			{
 				otherStep = ylwSteps[j];
 				bSame = false;
 				// Step numbers are counted from each colour's own start, so they are mapped
 				// through the per-colour location tables to compare real squares.
-				if (RuntimeServices.EqualityOperator(iRedLoc[redStep], iYlwLoc[otherStep]))
+				if ((int)iRedLoc[redStep] == (int)iYlwLoc[otherStep])
 					bSame = true;
 				// Only a red piece on steps 2 to 51 that has no walk left (intRun 0) can capture.
 				// Steps 0 and 1 and anything above 51 never capture. One red piece can send
 				// several opponents home in a single pass.
 				if (bSame && redStep > 1 && redStep <= 51 && redRun == 0)
 				{
-					UnityEngine.Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Red ", redStep.ToString()), " = Ylw "), otherStep.ToString()), ", "), j.ToString()));
+					UnityEngine.Debug.Log("Red " + redStep + " = Ylw " + otherStep + ", " + j);
 					hit = j;
 					if (hit == 0)
 					{
@@ -1195,20 +1194,20 @@ public partial class level01 : MonoBehaviour
 			}
 		}
 		i = 0;
-		for (; i < UnityScript.Lang.Extensions.get_length(redSteps); i++)
+		for (; i < redSteps.Length; i++)
 		{
 			redStep = redSteps[i];
 			redRun = redRuns[i];
 			j = 0;
-			for (; j < UnityScript.Lang.Extensions.get_length(bluSteps); j++)
+			for (; j < bluSteps.Length; j++)
 			{
 				otherStep = bluSteps[j];
 				bSame = false;
-				if (RuntimeServices.EqualityOperator(iRedLoc[redStep], iBluLoc[otherStep]))
+				if ((int)iRedLoc[redStep] == (int)iBluLoc[otherStep])
 					bSame = true;
 				if (bSame && redStep > 1 && redStep <= 51 && redRun == 0)
 				{
-					UnityEngine.Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Red ", redStep.ToString()), " = Blue "), otherStep.ToString()), ", "), j.ToString()));
+					UnityEngine.Debug.Log("Red " + redStep + " = Blue " + otherStep + ", " + j);
 					hit = j;
 					if (hit == 0)
 					{
@@ -1246,20 +1245,20 @@ public partial class level01 : MonoBehaviour
 			}
 		}
 		i = 0;
-		for (; i < UnityScript.Lang.Extensions.get_length(redSteps); i++)
+		for (; i < redSteps.Length; i++)
 		{
 			redStep = redSteps[i];
 			redRun = redRuns[i];
 			j = 0;
-			for (; j < UnityScript.Lang.Extensions.get_length(grnSteps); j++)
+			for (; j < grnSteps.Length; j++)
 			{
 				otherStep = grnSteps[j];
 				bSame = false;
-				if (RuntimeServices.EqualityOperator(iRedLoc[redStep], iGrnLoc[otherStep]))
+				if ((int)iRedLoc[redStep] == (int)iGrnLoc[otherStep])
 					bSame = true;
 				if (bSame && redStep > 1 && redStep <= 51 && redRun == 0)
 				{
-					UnityEngine.Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Red ", redStep.ToString()), " = Green "), otherStep.ToString()), ", "), j.ToString()));
+					UnityEngine.Debug.Log("Red " + redStep + " = Green " + otherStep + ", " + j);
 					hit = j;
 					if (hit == 0)
 					{
@@ -1301,7 +1300,7 @@ public partial class level01 : MonoBehaviour
 		if (bDoubleJumpEat)
 		{
 			j = 0;
-			for (; j < UnityScript.Lang.Extensions.get_length(bluSteps); j++)
+			for (; j < bluSteps.Length; j++)
 			{
 				otherStep = bluSteps[j];
 				bSame = false;
@@ -1309,7 +1308,7 @@ public partial class level01 : MonoBehaviour
 					bSame = true;
 				if (bSame)
 				{
-					UnityEngine.Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Red ", redStep.ToString()), " = Blue "), otherStep.ToString()), ", "), j.ToString()));
+					UnityEngine.Debug.Log("Red " + redStep + " = Blue " + otherStep + ", " + j);
 					hit = j;
 					if (hit == 0)
 					{
@@ -1384,21 +1383,21 @@ public partial class level01 : MonoBehaviour
 		grnSteps[1] = ChessG2.intStep;
 		grnSteps[2] = ChessG3.intStep;
 		grnSteps[3] = ChessG4.intStep;
-		int i = default(int);
-		int j = default(int);
-		int redStep = default(int);
-		int otherStep = default(int);
-		int redRun = default(int);
-		int hit = default(int);
-		bool bSame = default(bool);
+		int i;
+		int j;
+		int redStep;
+		int otherStep;
+		int redRun;
+		int hit;
+		bool bSame;
 		UnityEngine.Debug.Log("Check Position ");
 		i = 0;
-		for (; i < UnityScript.Lang.Extensions.get_length(redSteps); i++)
+		for (; i < redSteps.Length; i++)
 		{
 			redStep = redSteps[i];
 			redRun = redRuns[i];
 			j = 0;
-			for (; j < UnityScript.Lang.Extensions.get_length(ylwSteps); j++)
+			for (; j < ylwSteps.Length; j++)
 			{
 				otherStep = ylwSteps[j];
 				bSame = false;
@@ -1415,7 +1414,7 @@ public partial class level01 : MonoBehaviour
 				// finished its walk.
 				if (bSame && otherStep > 1 && otherStep <= 51 && redRun == 0)
 				{
-					UnityEngine.Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Red ", redStep.ToString()), " = Ylw "), otherStep.ToString()), ", "), j.ToString()));
+					UnityEngine.Debug.Log("Red " + redStep + " = Ylw " + otherStep + ", " + j);
 					hit = j;
 					if (hit == 0)
 					{
@@ -1449,12 +1448,12 @@ public partial class level01 : MonoBehaviour
 			}
 		}
 		i = 0;
-		for (; i < UnityScript.Lang.Extensions.get_length(redSteps); i++)
+		for (; i < redSteps.Length; i++)
 		{
 			redStep = redSteps[i];
 			redRun = redRuns[i];
 			j = 0;
-			for (; j < UnityScript.Lang.Extensions.get_length(ylwSteps); j++)
+			for (; j < ylwSteps.Length; j++)
 			{
 				otherStep = bluSteps[j];
 				bSame = false;
@@ -1469,7 +1468,7 @@ public partial class level01 : MonoBehaviour
 					bSame = true;
 				if (bSame && otherStep > 1 && otherStep <= 51 && redRun == 0)
 				{
-					UnityEngine.Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Red ", redStep.ToString()), " = Blue "), otherStep.ToString()), ", "), j.ToString()));
+					UnityEngine.Debug.Log("Red " + redStep + " = Blue " + otherStep + ", " + j);
 					hit = j;
 					if (hit == 0)
 					{
@@ -1503,12 +1502,12 @@ public partial class level01 : MonoBehaviour
 			}
 		}
 		i = 0;
-		for (; i < UnityScript.Lang.Extensions.get_length(redSteps); i++)
+		for (; i < redSteps.Length; i++)
 		{
 			redStep = redSteps[i];
 			redRun = redRuns[i];
 			j = 0;
-			for (; j < UnityScript.Lang.Extensions.get_length(ylwSteps); j++)
+			for (; j < ylwSteps.Length; j++)
 			{
 				otherStep = grnSteps[j];
 				bSame = false;
@@ -1523,7 +1522,7 @@ public partial class level01 : MonoBehaviour
 					bSame = true;
 				if (bSame && otherStep > 1 && otherStep <= 51 && redRun == 0)
 				{
-					UnityEngine.Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Red ", redStep.ToString()), " = Green "), otherStep.ToString()), ", "), j.ToString()));
+					UnityEngine.Debug.Log("Red " + redStep + " = Green " + otherStep + ", " + j);
 					hit = j;
 					if (hit == 0)
 					{
@@ -1603,29 +1602,29 @@ public partial class level01 : MonoBehaviour
 		grnSteps[1] = ChessG2.intStep;
 		grnSteps[2] = ChessG3.intStep;
 		grnSteps[3] = ChessG4.intStep;
-		int i = default(int);
-		int j = default(int);
-		int ylwStep = default(int);
-		int otherStep = default(int);
-		int ylwRun = default(int);
-		int hit = default(int);
-		bool bSame = default(bool);
+		int i;
+		int j;
+		int ylwStep = 0;
+		int otherStep;
+		int ylwRun;
+		int hit;
+		bool bSame;
 		UnityEngine.Debug.Log("Check Position ");
 		i = 0;
-		for (; i < UnityScript.Lang.Extensions.get_length(ylwSteps); i++)
+		for (; i < ylwSteps.Length; i++)
 		{
 			ylwStep = ylwSteps[i];
 			ylwRun = ylwRuns[i];
 			j = 0;
-			for (; j < UnityScript.Lang.Extensions.get_length(redSteps); j++)
+			for (; j < redSteps.Length; j++)
 			{
 				otherStep = redSteps[j];
 				bSame = false;
-				if (RuntimeServices.EqualityOperator(iYlwLoc[ylwStep], iRedLoc[otherStep]))
+				if ((int)iYlwLoc[ylwStep] == (int)iRedLoc[otherStep])
 					bSame = true;
 				if (bSame && ylwStep > 1 && ylwStep <= 51 && ylwRun == 0)
 				{
-					UnityEngine.Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Ylw ", ylwStep.ToString()), " = Red "), otherStep.ToString()), ", "), j.ToString()));
+					UnityEngine.Debug.Log("Ylw " + ylwStep + " = Red " + otherStep + ", " + j);
 					hit = j;
 					if (hit == 0)
 					{
@@ -1663,20 +1662,20 @@ public partial class level01 : MonoBehaviour
 			}
 		}
 		i = 0;
-		for (; i < UnityScript.Lang.Extensions.get_length(ylwSteps); i++)
+		for (; i < ylwSteps.Length; i++)
 		{
 			ylwStep = ylwSteps[i];
 			ylwRun = ylwRuns[i];
 			j = 0;
-			for (; j < UnityScript.Lang.Extensions.get_length(bluSteps); j++)
+			for (; j < bluSteps.Length; j++)
 			{
 				otherStep = bluSteps[j];
 				bSame = false;
-				if (RuntimeServices.EqualityOperator(iYlwLoc[ylwStep], iBluLoc[otherStep]))
+				if ((int)iYlwLoc[ylwStep] == (int)iBluLoc[otherStep])
 					bSame = true;
 				if (bSame && ylwStep > 1 && ylwStep <= 51 && ylwRun == 0)
 				{
-					UnityEngine.Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Ylw ", ylwStep.ToString()), " = Blue "), otherStep.ToString()), ", "), j.ToString()));
+					UnityEngine.Debug.Log("Ylw " + ylwStep + " = Blue " + otherStep + ", " + j);
 					hit = j;
 					if (hit == 0)
 					{
@@ -1714,20 +1713,20 @@ public partial class level01 : MonoBehaviour
 			}
 		}
 		i = 0;
-		for (; i < UnityScript.Lang.Extensions.get_length(ylwSteps); i++)
+		for (; i < ylwSteps.Length; i++)
 		{
 			ylwStep = ylwSteps[i];
 			ylwRun = ylwRuns[i];
 			j = 0;
-			for (; j < UnityScript.Lang.Extensions.get_length(grnSteps); j++)
+			for (; j < grnSteps.Length; j++)
 			{
 				otherStep = grnSteps[j];
 				bSame = false;
-				if (RuntimeServices.EqualityOperator(iYlwLoc[ylwStep], iGrnLoc[otherStep]))
+				if ((int)iYlwLoc[ylwStep] == (int)iGrnLoc[otherStep])
 					bSame = true;
 				if (bSame && ylwStep > 1 && ylwStep <= 51 && ylwRun == 0)
 				{
-					UnityEngine.Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Ylw ", ylwStep.ToString()), " = Green "), otherStep.ToString()), ", "), j.ToString()));
+					UnityEngine.Debug.Log("Ylw " + ylwStep + " = Green " + otherStep + ", " + j);
 					hit = j;
 					if (hit == 0)
 					{
@@ -1767,7 +1766,7 @@ public partial class level01 : MonoBehaviour
 		if (bDoubleJumpEat)
 		{
 			j = 0;
-			for (; j < UnityScript.Lang.Extensions.get_length(grnSteps); j++)
+			for (; j < grnSteps.Length; j++)
 			{
 				otherStep = grnSteps[j];
 				bSame = false;
@@ -1775,7 +1774,7 @@ public partial class level01 : MonoBehaviour
 					bSame = true;
 				if (bSame)
 				{
-					UnityEngine.Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Ylw ", ylwStep.ToString()), " = Green "), otherStep.ToString()), ", "), j.ToString()));
+					UnityEngine.Debug.Log("Ylw " + ylwStep + " = Green " + otherStep + ", " + j);
 					hit = j;
 					if (hit == 0)
 					{

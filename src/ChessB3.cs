@@ -183,17 +183,17 @@ public class ChessB3 : MonoBehaviour
 		if (((intStep == 0) && !(bFinish)))
 		{
 			bCanRun = false;
-			int num;
-			num = 0;
-			while (num < level01.aChessUp.Length)
+			int i;
+			i = 0;
+			while (i < level01.aChessUp.Length)
 			{
-				if ((level01.aChessUp[num] == level01.intNoStep))
+				if ((level01.aChessUp[i] == level01.intNoStep))
 				{
 					level01.intNoStep = 1;
 					bCanRun = true;
 					break;
 				}
-				num++;
+				i++;
 			}
 		}
 		Debug.Log("Cube -> OnMouseDown Run " + level01.intNoStep + ", " + bCanRun);

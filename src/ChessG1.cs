@@ -56,14 +56,14 @@ public class ChessG1 : MonoBehaviour
 	
     // Update is called once per frame
     public void Update () {
-        bool flag = true;
+        bool bTrue = true;
         if (bClicked)
         {
             bClicked = false;
             fAutoClick();
 		}
 
-        Vector3 tempV3 = new Vector3();
+        Vector3 vTarget = new Vector3();
 		// The piece moves one square at a time. A new square is taken only after the previous move
 		// has arrived (bMove false). On square 57 the direction flips, so overshoot bounces back.
 		// For example, from 55 with a roll of 4 the piece goes 56, 57, 56, 55 and ends on 55.
@@ -81,22 +81,22 @@ public class ChessG1 : MonoBehaviour
             Debug.Log("Cube -> Finish !");
             bFinish = true;
 			intStep = 0;
-			tempV3 = (Vector3)aPosV[intStep];
+			vTarget = (Vector3)aPosV[intStep];
 			bMove = true;
             iSpeed = 10;
             myTF.rotation = Quaternion.identity; // 清除偏轉
             myTF.Rotate(0.0f, -150.0f, 0.0f);  // 往左轉150度
             wPlayF();
         }
-        tempV3 = (Vector3)aPosV[intStep];
+        vTarget = (Vector3)aPosV[intStep];
         // bFirst lets the first frames slide the piece onto aPosV[intStep] before any move has
         // been ordered.
-        if (bMove==flag || bFirst==flag)
+        if (bMove==bTrue || bFirst==bTrue)
 		{
-            myTF.position = Vector3.MoveTowards(myTF.position, tempV3, Time.deltaTime * iSpeed);
+            myTF.position = Vector3.MoveTowards(myTF.position, vTarget, Time.deltaTime * iSpeed);
 			// Vector3 == is approximate, but MoveTowards lands exactly on the target, so this test
 			// does fire on arrival.
-			if(myTF.position==tempV3)
+			if(myTF.position==vTarget)
 			{
 				bMove = false;
 				bFirst = false;
@@ -170,27 +170,27 @@ public class ChessG1 : MonoBehaviour
     {
         ////檢查是否按錯了?
         if (level01.intNoStep == 0) return;
-        bool flag = true;
+        bool bCanRun = true;
         // A piece still on square 0 leaves only on a roll listed in aChessUp, and it then advances
         // just 1 square.
         if (intStep == 0 && !bFinish)
         {
-		    flag = false;
+		    bCanRun = false;
 		    int i;
 		    for (i=0; i<level01.aChessUp.Length; i++) 
 			{
 				if(level01.aChessUp[i]==level01.intNoStep)
 				{
 					level01.intNoStep = 1;
-					flag=true;
+					bCanRun=true;
 					break;
 				}
 			}
         }
-		Debug.Log("Cube -> OnMouseDown Run "+level01.intNoStep+", "+flag);
+		Debug.Log("Cube -> OnMouseDown Run "+level01.intNoStep+", "+bCanRun);
         if (level01.intNoStep > 0 && !bFinish)
         {
-			if(flag)
+			if(bCanRun)
 			{
 				intRun = level01.intNoStep;
 				bMove=true;

@@ -39,7 +39,7 @@ public class ChessR1 : MonoBehaviour
 	public virtual void Update()
 	{
 		bool bTrue = true;
-		Vector3 aP;
+		Vector3 vTarget;
 		
 		// Advances one square per arrival. A new step starts only after the previous target is
 		// reached, so intRun counts whole squares, e.g. a roll of 3 gives three separate arrivals.
@@ -61,7 +61,7 @@ public class ChessR1 : MonoBehaviour
 			Debug.Log("Cube -> Finish !");
 			bFinish = true;
 		    intStep = 0;
-			aP = (Vector3)aPosV[intStep];
+			vTarget = (Vector3)aPosV[intStep];
 			bMove = true;
 			iSpeed = 10;
 			myTF.rotation = Quaternion.identity;
@@ -71,17 +71,17 @@ public class ChessR1 : MonoBehaviour
 		
 		// Read every frame, so aPosV must hold at least 58 points (0 to 57) before Update first
 		// runs, or the cast indexes past the end.
-		aP = (Vector3)aPosV[intStep];
+		vTarget = (Vector3)aPosV[intStep];
 		 
 		// bFirst forces one glide to the current square after Start, even though bMove has not
 		// been set by a click.
 		if (bMove == bTrue || bFirst == bTrue )
 		{
 			
-			myTF.position = Vector3.MoveTowards(myTF.position, aP, Time.deltaTime * iSpeed);
+			myTF.position = Vector3.MoveTowards(myTF.position, vTarget, Time.deltaTime * iSpeed);
 			// Exact Vector3 equality is reached because MoveTowards returns the target itself once
 			// within range.
-			if (myTF.position == aP )
+			if (myTF.position == vTarget )
 			{
 				bMove = false;
 				bFirst = false;
@@ -172,30 +172,30 @@ public class ChessR1 : MonoBehaviour
 			return;
 		}
 		
-		bool bRun = true;
+		bool bCanRun = true;
 		// A piece still at home may leave only if the roll is in level01.aChessUp; it then moves a
 		// single square regardless of the roll value.
 		if (intStep == 0 && !(bFinish))
 		{
-			bRun = false;
+			bCanRun = false;
 			int j = 0;
 			for (; j < level01.aChessUp.Length; j++)
 			{
 				if (level01.aChessUp[j] == level01.intNoStep)
 				{
 					level01.intNoStep = 1;
-					bRun = true;
+					bCanRun = true;
 					break;
 				}
 			}
 		}
 		
-		Debug.Log("Cube -> OnMouseDown Run " + level01.intNoStep + ", " + bRun);
+		Debug.Log("Cube -> OnMouseDown Run " + level01.intNoStep + ", " + bCanRun);
 		// A finished piece never moves again, since bFinish is never cleared after Start.
 		if (level01.intNoStep > 0 &&  !(bFinish))
 		{
 			
-			if (bRun)
+			if (bCanRun)
 			{
 				
 				intRun = level01.intNoStep;

@@ -35,7 +35,7 @@ public class ChessR4 : MonoBehaviour
 	public virtual void Update()
 	{
 		bool bTrue = true;
-		Vector3 aP;
+		Vector3 vTarget;
 		
 		// Steps one square per arrival until intRun reaches zero.
 		if (intRun > 0 && !(bMove))
@@ -55,7 +55,7 @@ public class ChessR4 : MonoBehaviour
 			Debug.Log("Cube -> Finish !");
 			bFinish = true;
 		    intStep = 0;
-			aP = (Vector3)aPosV[intStep];
+			vTarget = (Vector3)aPosV[intStep];
 			bMove = true;
 			iSpeed = 10;
 			myTF.rotation = Quaternion.identity;
@@ -64,14 +64,14 @@ public class ChessR4 : MonoBehaviour
 		}
 		
 		// aPosV needs squares 0 to 57 before the first Update.
-		aP = (Vector3)aPosV[intStep];
+		vTarget = (Vector3)aPosV[intStep];
 		 
 		// bFirst settles the piece on its start square once.
 		if (bMove == bTrue || bFirst == bTrue )
 		{
 			
-			myTF.position = Vector3.MoveTowards(myTF.position, aP, Time.deltaTime * iSpeed);
-			if (myTF.position == aP )
+			myTF.position = Vector3.MoveTowards(myTF.position, vTarget, Time.deltaTime * iSpeed);
+			if (myTF.position == vTarget )
 			{
 				bMove = false;
 				bFirst = false;
@@ -159,28 +159,28 @@ public class ChessR4 : MonoBehaviour
 			return;
 		}
 		
-		bool bRun = true;
+		bool bCanRun = true;
 		// Leaving home needs an aChessUp roll and moves exactly one square.
 		if (intStep == 0 && !(bFinish))
 		{
-			bRun = false;
+			bCanRun = false;
 			int j = 0;
 			for (; j < level01.aChessUp.Length; j++)
 			{
 				if (level01.aChessUp[j] == level01.intNoStep)
 				{
 					level01.intNoStep = 1;
-					bRun = true;
+					bCanRun = true;
 					break;
 				}
 			}
 		}
 		
-		Debug.Log("Cube -> OnMouseDown Run " + level01.intNoStep + ", " + bRun);
+		Debug.Log("Cube -> OnMouseDown Run " + level01.intNoStep + ", " + bCanRun);
 		if (level01.intNoStep > 0 &&  !(bFinish))
 		{
 			
-			if (bRun)
+			if (bCanRun)
 			{
 				
 				intRun = level01.intNoStep;

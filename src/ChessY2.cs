@@ -65,7 +65,7 @@ public class ChessY2 : MonoBehaviour
             fAutoClick();
         }
 
-        Vector3 v = new Vector3();
+        Vector3 vTarget = new Vector3();
 
         // A new step starts only after the previous target was reached, so the piece visits every
         // square in between.
@@ -88,7 +88,7 @@ public class ChessY2 : MonoBehaviour
             Debug.Log("Cube -> Finish !");
             bFinish = true;
             intStep = 0;
-            v = (Vector3)aPosV[intStep];
+            vTarget = (Vector3)aPosV[intStep];
             bMove = true;
             iSpeed = 10;
 
@@ -99,15 +99,15 @@ public class ChessY2 : MonoBehaviour
         }
 
         // Re-read after the finish branch, since intStep may have just become 0.
-        v = (Vector3)aPosV[intStep];
+        vTarget = (Vector3)aPosV[intStep];
 
         if ((bMove == true) || (bFirst == true))
         {
-            myTF.position = Vector3.MoveTowards(myTF.position, v, Time.deltaTime * iSpeed);
+            myTF.position = Vector3.MoveTowards(myTF.position, vTarget, Time.deltaTime * iSpeed);
 
             // Exact equality works because MoveTowards returns the target itself once it is within
             // the step distance.
-            if (myTF.position == v)
+            if (myTF.position == vTarget)
             {
                 bMove = false;
                 bFirst = false;
@@ -197,27 +197,27 @@ public class ChessY2 : MonoBehaviour
         if (level01.intNoStep == 0)
             return;
 
-        bool b = true;
+        bool bCanRun = true;
 
         if ((intStep == 0) && (!bFinish))
         {
-            b = false;
+            bCanRun = false;
             for (int i = 0; i < level01.aChessUp.Length; i++)
             {
                 if (level01.aChessUp[i] == level01.intNoStep)
                 {
                     level01.intNoStep = 1;
-                    b = true;
+                    bCanRun = true;
                     break;
                 }
             }
         }
 
-        Debug.Log("Cube -> OnMouseDown Run " + level01.intNoStep + ", " + b);
+        Debug.Log("Cube -> OnMouseDown Run " + level01.intNoStep + ", " + bCanRun);
 
         if ((level01.intNoStep > 0) && (!bFinish))
         {
-            if (b == true)
+            if (bCanRun == true)
             {
                 intRun = level01.intNoStep;
                 bMove = true;

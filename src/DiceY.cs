@@ -116,13 +116,13 @@ public class DiceY : MonoBehaviour
 	/// </summary>
 	public virtual void  fYlwAI()
 	{
-		bool IsFrist = false;
+		bool IsPicked = false;
 		bool IsNumber = false;
 		int arrFm = 0;
 		for (int i = 0; i < level01.aChessUp.Length; i++)
 		{
 			// Zero entries in aChessUp are skipped, so 0 never counts as a match.
-			arrFm = 0 + level01.aChessUp[i];
+			arrFm = level01.aChessUp[i];
 			if (arrFm == 0)
 				continue;
 			// The roll matches one of the values in aChessUp.
@@ -139,27 +139,27 @@ public class DiceY : MonoBehaviour
 		    // The pieces are checked in order 1 to 4, and at most one is chosen.
 		    if (ChessY1.intStep == 0 && !ChessY1.bFinish)
 		    {
-		        IsFrist = true;
+		        IsPicked = true;
 		        ChessY1.bClicked = true;
 		    }
 		    else if (ChessY2.intStep == 0 && !ChessY2.bFinish)
 		    {
-		        IsFrist = true;
+		        IsPicked = true;
 		        ChessY2.bClicked = true;
 		    }
 		    else if (ChessY3.intStep == 0 && !ChessY3.bFinish)
 		    {
-		        IsFrist = true;
+		        IsPicked = true;
 		        ChessY3.bClicked = true;
 		    }
 		    else if (ChessY4.intStep == 0 && !ChessY4.bFinish)
 		    {
-		        IsFrist = true;
+		        IsPicked = true;
 		        ChessY4.bClicked = true;
 		    }
 		}
 		// No piece was chosen, so only the roll is logged.
-		if (!IsFrist)
+		if (!IsPicked)
 		{
 			Debug.Log("fYlwAI_Rand " + level01.intNoStep);
 		}

@@ -10,7 +10,7 @@ using Hashtable = System.Collections.Hashtable;
 public class arrowY : MonoBehaviour
 {
 	public static Transform myTF;
-	public static bool showit = new bool();
+	public static bool showit;
 	public float xx;
 	public float yy;
 	public float zz;

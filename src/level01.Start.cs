@@ -277,7 +277,7 @@ public partial class level01 : MonoBehaviour
         vec = new Vector3(4.4f, flY, 4.45f);
         aRed2.push(vec);
         k = 1;
-        while (k < ((int) aRed1.length))
+        while (k < aRed1.length)
         {
             // Vector3 is a struct, so changing vec here leaves the stored aRed1 entry untouched.
             vec = ((Vector3) aRed1[k]);
@@ -290,7 +290,7 @@ public partial class level01 : MonoBehaviour
         vec = new Vector3(3.27f, flY, 3.19f);
         aRed3.push(vec);
         k = 1;
-        while (k < ((int) aRed1.length))
+        while (k < aRed1.length)
         {
             vec = ((Vector3) aRed1[k]);
             vec.x = vec.x - 0.08f;
@@ -302,7 +302,7 @@ public partial class level01 : MonoBehaviour
         vec = new Vector3(4.4f, flY, 3.19f);
         aRed4.push(vec);
         k = 1;
-        while (k < ((int) aRed1.length))
+        while (k < aRed1.length)
         {
             vec = ((Vector3) aRed1[k]);
             vec.z = vec.z + 0.08f;
@@ -350,7 +350,7 @@ public partial class level01 : MonoBehaviour
         // Because the loop starts at 1, yellow's start square (entry 1) is shifted as well. Only
         // the home entry is replaced.
         k = 1;
-        while (k < ((int) aYlw1.length))
+        while (k < aYlw1.length)
         {
             vec = ((Vector3) aYlw1[k]);
             vec.x = vec.x + 0.08f;
@@ -363,7 +363,7 @@ public partial class level01 : MonoBehaviour
         vec = new Vector3(3.24f, flY, -3.19f);
         aYlw3.push(vec);
         k = 1;
-        while (k < ((int) aYlw1.length))
+        while (k < aYlw1.length)
         {
             vec = ((Vector3) aYlw1[k]);
             vec.x = vec.x - 0.08f;
@@ -376,7 +376,7 @@ public partial class level01 : MonoBehaviour
         vec = new Vector3(3.24f, flY, -4.45f);
         aYlw4.push(vec);
         k = 1;
-        while (k < ((int) aYlw1.length))
+        while (k < aYlw1.length)
         {
             vec = ((Vector3) aYlw1[k]);
             vec.z = vec.z + 0.08f;
@@ -640,7 +640,7 @@ public partial class level01 : MonoBehaviour
 
         // This resets every step flag, whatever length bStep was given.
         k = 0;
-        while (k < ((int) bStep.length))
+        while (k < bStep.length)
         {
             bStep[k] = false;
             k += 1;

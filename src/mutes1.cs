@@ -18,7 +18,7 @@ public class mutes1 : MonoBehaviour
 	public void  Update ()
 	{
 		// With no materials there is nothing to show, so the indexing below is skipped.
-		if (((System.Array)materials).Length == 0)
+		if (materials.Length == 0)
 			return;
 
 		int index;

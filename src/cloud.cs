@@ -16,13 +16,9 @@ public class cloud : MonoBehaviour
 	public virtual void  Start()
 	{
 		myTF = gameObject.transform;
-		Vector3 temp1 = new Vector3();
-		temp1 = new Vector3(-0.5f, 0.7f, -1.35f);
-		posStart = temp1;
-		temp1 = new Vector3(3.85f, 0.7f, -1.35f);
-		posEnd = temp1;
-		temp1 = posStart;
-		myTF.position = temp1;
+		posStart = new Vector3(-0.5f, 0.7f, -1.35f);
+		posEnd = new Vector3(3.85f, 0.7f, -1.35f);
+		myTF.position = posStart;
 		posDir = 0.1f;
 	}
 	public virtual void  Update()

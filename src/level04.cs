@@ -68,13 +68,11 @@ public class level04 : MonoBehaviour
 		modeStack = PlayerPrefs.GetInt("iStack");
 
 		// A saved value outside 0..2 leaves str123 unset until a count button is pressed.
-		int branch_var = 0;
-		branch_var = mode123;
-		if (branch_var == 0) {
+		if (mode123 == 0) {
 			str123 = "1";
-		} else if (branch_var == 1) {
+		} else if (mode123 == 1) {
 			str123 = "2";
-		} else if (branch_var == 2) {
+		} else if (mode123 == 2) {
 			str123 = "3";
 		}
 

@@ -298,8 +298,7 @@ public class level04 : MonoBehaviour
 			if (modeGrn == 2) {
 				modeGrn = 0;
 			}
-			int branch_var = mode123;
-			if (branch_var == 0) {
+			if (mode123 == 0) {
 				if (modeRed == 1) {
 					modeBlu = 2;
 				} else if (modeYlw == 1) {
@@ -309,7 +308,7 @@ public class level04 : MonoBehaviour
 				} else if (modeGrn == 1) {
 					modeYlw = 2;
 				}
-			} else if (branch_var == 1) {
+			} else if (mode123 == 1) {
 				// With two opponents, red and blue both pick yellow and green, while yellow and
 				// green both pick red and blue.
 				if (modeRed == 1) {
@@ -325,7 +324,7 @@ public class level04 : MonoBehaviour
 					modeRed = 2;
 					modeBlu = 2;
 				}
-			} else if (branch_var == 2) {
+			} else if (mode123 == 2) {
 				if (modeRed == 1) {
 					modeYlw = 2;
 					modeGrn = 2;

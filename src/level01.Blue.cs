@@ -20,7 +20,7 @@ public partial class level01 : MonoBehaviour
         // brings a piece out.
         foreach (var item in aChessUp)
         {
-            iDice = 0 + item;
+            iDice = item;
             if (iDice != 0)
             {
                 if (iDice == intNoStep)
@@ -987,7 +987,7 @@ public partial class level01 : MonoBehaviour
         int iDice;
         for (int i = 0; i < aChessUp.Length; i++)
         {
-            iDice = 0 + aChessUp[i];
+            iDice = aChessUp[i];
             if (iDice != 0)
             {
                 if (iDice == intNoStep)

@@ -20,7 +20,7 @@ public partial class level01 : MonoBehaviour
 		
 		foreach (var item in aChessUp)
 		{
-			iDice = 0 + item;
+			iDice = item;
 			if (iDice != 0)
 			{
 				if (iDice == intNoStep)
@@ -327,7 +327,7 @@ public partial class level01 : MonoBehaviour
 		
 		foreach (var item in aChessUp)
 		{
-			iDice = 0 + item;
+			iDice = item;
 			if (iDice != 0)
 			{
 				if (iDice == intNoStep)

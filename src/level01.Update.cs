@@ -785,7 +785,7 @@ public partial class level01 : MonoBehaviour {
 		int     iTemp;
 		for (int i=0 ; i<aChessUp.Length ; i++) {
 			// Adding 0 to aChessUp[i] has no effect on the value read.
-			iTemp = 0 + aChessUp [i];
+			iTemp = aChessUp [i];
 			if (iTemp == 0) {
 				continue;
 			}
@@ -813,7 +813,7 @@ public partial class level01 : MonoBehaviour {
 		bool    bUp = false ;
 		int iTemp;
 		for (int i=0 ; i<aChessUp.Length ; i++) {
-			iTemp = 0 + aChessUp [i];
+			iTemp = aChessUp [i];
 			if (iTemp == 0) {
 				continue;
 			}
@@ -837,7 +837,7 @@ public partial class level01 : MonoBehaviour {
 		bool    bUp = false ;
 		int iTemp;
 		for (int i=0 ; i<aChessUp.Length ; i++) {
-			iTemp = 0 + aChessUp [i];
+			iTemp = aChessUp [i];
 			if (iTemp == 0) {
 				continue;
 			}
